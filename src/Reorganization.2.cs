@@ -5,12 +5,10 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using GeneXus;
 using GeneXus.Application;
-using GeneXus.Http;
 using GeneXus.Reorg;
 using GeneXus.Data.ADO;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
-using GeneXus.Data.NTier.ADO;
 using GeneXus.Utils;
 namespace Jalnora.Security.API
 {

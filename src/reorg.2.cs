@@ -8,10 +8,8 @@ namespace Jalnora.Security.API
 	/// any index that goes with it. The methods share dsDefault and the RGZ field, so they are
 	/// meant to run one after another, not at the same time.
 	/// </summary>
-	public class reorg : GeneXus.Reorg.GXReorganization
+	public partial class reorg : GeneXus.Reorg.GXReorganization
 	{
-		protected GeneXus.Data.IGxDataStore dsDefault;
-		protected GxCommand RGZ;
 
 		/// <summary>
 		/// Creates the EventSuscription table and its UEVENTSUSCRIPTION index. If the name is

@@ -1,9 +1,6 @@
 using System;
 using GeneXus.Data.ADO;
 using GeneXus.Data;
-using GeneXus.Metadata;
-using GeneXus.Encryption;
-using GeneXus.Reports;
 using GeneXus.Resources;
 using GeneXus.Reorg;
 

@@ -1,6 +1,5 @@
 using System;
 using GeneXus.Data.NTier;
-using GeneXus.Data.NTier.ADO;
 namespace Jalnora.Security.API
 {
 	public partial class reorg : GeneXus.Reorg.GXReorganization

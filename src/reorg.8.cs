@@ -7,7 +7,6 @@ using GeneXus.Cache;
 using GeneXus.Data;
 using GeneXus.Data.ADO;
 using GeneXus.Data.NTier;
-using GeneXus.Data.NTier.ADO;
 namespace Jalnora.Security.API
 {
 	public partial class reorg : GXReorganization
@@ -365,6 +364,15 @@ namespace Jalnora.Security.API
 					new CursorDef("P00012", "SELECT TABLE_NAME, TABLE_SCHEMA FROM INFORMATION_SCHEMA.TABLES WHERE (TABLE_NAME = @sTableName) AND (TABLE_SCHEMA = @sMySchemaName) ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP00012,100, GxCacheFrequency.OFF ,true,false )
 				};
 			}
+		}
+
+		/// <summary>
+		/// Hands the cursor definitions to the provider, building them on first use.
+		/// </summary>
+		public CursorDef[] getCursors( )
+		{
+			cursorDefinitions();
+			return def;
 		}
 
 		public void getResults( int cursor ,

@@ -1,9 +1,7 @@
 using System;
 using GeneXus.Data;
-using GeneXus.Data.Types;
 using GeneXus.Data.NTier;
 using GeneXus.Application;
-using GeneXus.Procedure;
 using GeneXus.Utils;
 namespace Jalnora.Security.API
 {
