@@ -292,7 +292,8 @@ namespace Jalnora.Security.API
 		}
 
 		/// <summary>
-		/// Same pattern for gam.AppMenuOptionProp, keyed by RepId, AppId, AppMnuId, AppMnuOptId, AppMnuOptPropId and AppMnuOptPropToken.
+		/// Same pattern for gam.AppMenuOptionProp, keyed by RepId, AppId, AppMnuId, AppMnuOptId,
+		/// AppMnuOptPropId and AppMnuOptPropToken.
 		/// </summary>
 		public void CreateAppMenuOptionProp( )
 		{
@@ -349,7 +350,8 @@ namespace Jalnora.Security.API
 		}
 
 		/// <summary>
-		/// Same pattern for gam.AppMenuOptionLng, keyed by RepId, AppId, AppMnuId, AppMnuOptId and AppMnuOptLngId.
+		/// Same pattern for gam.AppMenuOptionLng, keyed by RepId, AppId, AppMnuId, AppMnuOptId and
+		/// AppMnuOptLngId.
 		/// </summary>
 		public void CreateAppMenuOptionLng( )
 		{
@@ -805,7 +807,8 @@ namespace Jalnora.Security.API
 		}
 
 		/// <summary>
-		/// Same pattern for gam.AppPrmMemPrm, keyed by RepId, AppId, AppPrmMemPrmParGUID and AppPrmMemPrmChiGUID.
+		/// Same pattern for gam.AppPrmMemPrm, keyed by RepId, AppId, AppPrmMemPrmParGUID and
+		/// AppPrmMemPrmChiGUID.
 		/// </summary>
 		public void CreateAppPrmMemPrm( )
 		{
