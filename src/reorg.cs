@@ -109,9 +109,11 @@ namespace Jalnora.Security.API
 				// The configured database does not exist or cannot be opened, so the connection is
 				// retried with no database name. That connects to the server default, where CREATE
 				// DATABASE can run. DataBaseName was captured just above, so the target name is
-				// kept for the steps that follow.
+				// kept for the steps that follow, and the store names it again as soon as the
+				// connect returns, so a run that fails below does not leave it on the default.
 				DS.Connection.Database = "";
 				ErrCode = DS.Connection.FullConnect();
+				DS.Connection.Database = DataBaseName;
 				if ( ErrCode == 0 )
 				{
 					try

@@ -50,7 +50,8 @@ namespace GeneXus.Reorg
 		protected bool IsMain;
 
 		/// <summary>
-		/// A new reorganization is the one whose registered blocks ReorgExecute runs.
+		/// A new reorganization is the one whose registered blocks ReorgExecute runs, until another
+		/// is made or sets the messages of its blocks.
 		/// </summary>
 		public GXReorganization( )
 		{
@@ -110,8 +111,13 @@ namespace GeneXus.Reorg
 		{
 		}
 
+		/// <summary>
+		/// A run sets its blocks' messages just before it registers and submits them, so the blocks
+		/// that ReorgExecute runs next are this reorganization's.
+		/// </summary>
 		public void SetMsg( int block, string message )
 		{
+			ReorgExecute.reorganization = this;
 			messages[block] = message;
 		}
 

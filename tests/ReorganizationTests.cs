@@ -102,6 +102,15 @@ namespace Reorganization.Tests
 			Directory.Delete(Folder);
 			Exception failure = Assert.ThrowsAny<Exception>(() => Run(new reorg()));
 			Assert.Contains("was not found or was not accessible", failure.Message);
+			// A caller's context that saw the server unreachable still names its database once the
+			// server is back, so the repository is not built in master.
+			GxContext context = new GxContext();
+			DataStoreUtil.LoadDataStores(context);
+			Assert.ThrowsAny<Exception>(() => Run(new reorg(context)));
+			Directory.CreateDirectory(Folder);
+			Assert.Null(Run(new reorg(context)).CheckError);
+			Assert.Equal("GAMRepository", Assert.Single(Records("database"))[1]);
+			Assert.Equal(83, Records("table").Count(r => r[1] == "GAMRepository"));
 		}
 
 		[Fact]
@@ -164,7 +173,10 @@ namespace Reorganization.Tests
 			GxContext context = new GxContext();
 			DataStoreUtil.LoadDataStores(context);
 			((GxDataStore)context.GetDataStore("GAM")).Connection.Database = "CallerRepository";
-			Assert.Null(Run(new reorg(context)).CheckError);
+			reorg caller = new reorg(context);
+			// Another reorganization, made before the caller's runs, takes none of its blocks.
+			new reorg();
+			Assert.Null(Run(caller).CheckError);
 			Assert.Equal("CallerRepository", Assert.Single(Records("database"))[1]);
 			Assert.Equal(83, Records("table").Count(r => r[1] == "CallerRepository"));
 		}
