@@ -50,15 +50,6 @@ namespace GeneXus.Reorg
 		protected bool IsMain;
 
 		/// <summary>
-		/// A new reorganization is the one whose registered blocks ReorgExecute runs, until another
-		/// is made or sets the messages of its blocks.
-		/// </summary>
-		public GXReorganization( )
-		{
-			ReorgExecute.reorganization = this;
-		}
-
-		/// <summary>
 		/// Why the run was refused, or null when it was not.
 		/// </summary>
 		public string CheckError { get; private set; }
