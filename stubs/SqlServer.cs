@@ -91,7 +91,7 @@ namespace Stubs
 			{
 				string name = Name(m, 1);
 				if ( DatabaseExists(name) )
-					throw Fails(SqlFailure.AlreadyExists, "Database '" + name + "' already exists. Choose a different database name.");
+					throw new SqlServerException(SqlFailure.AlreadyExists, "Database '" + name + "' already exists. Choose a different database name.");
 				records.Add(new[] {"database", name});
 			}
 			else if ( ( m = Statement(sql, @"IF\s+NOT\s+EXISTS\s*\(\s*SELECT\s+\*\s+FROM\s+sys\.schemas\s+WHERE\s+name\s*=\s*N'((?:[^']|'')*)'\s*\)\s*EXEC\s*\(\s*'((?:[^']|'')*)'\s*\)") ).Success )
@@ -103,30 +103,30 @@ namespace Stubs
 			{
 				string name = Name(m, 1);
 				if ( Find("schema", db, name) != null )
-					throw Fails(SqlFailure.AlreadyExists, "There is already an object named '" + name + "' in the database.");
+					throw new SqlServerException(SqlFailure.AlreadyExists, "There is already an object named '" + name + "' in the database.");
 				records.Add(new[] {"schema", db, name});
 			}
 			else if ( ( m = Statement(sql, @"CREATE\s+LOGIN\s+" + Id + @"\s+FROM\s+WINDOWS") ).Success )
 			{
 				string name = Name(m, 1);
 				if ( Find("login", name) != null )
-					throw Fails(SqlFailure.AlreadyExists, "The server principal '" + name + "' already exists.");
+					throw new SqlServerException(SqlFailure.AlreadyExists, "The server principal '" + name + "' already exists.");
 				records.Add(new[] {"login", name});
 			}
 			else if ( ( m = Statement(sql, @"CREATE\s+USER\s+" + Id + @"\s+FOR\s+LOGIN\s+" + Id) ).Success )
 			{
 				string name = Name(m, 1), login = Name(m, 2);
 				if ( Find("login", login) == null )
-					throw Fails(SqlFailure.DoesNotExist, "'" + login + "' is not a valid login or you do not have permission.");
+					throw new SqlServerException(SqlFailure.DoesNotExist, "'" + login + "' is not a valid login or you do not have permission.");
 				if ( Find("user", db, name) != null )
-					throw Fails(SqlFailure.AlreadyExists, "User, group, or role '" + name + "' already exists in the current database.");
+					throw new SqlServerException(SqlFailure.AlreadyExists, "User, group, or role '" + name + "' already exists in the current database.");
 				records.Add(new[] {"user", db, name, login});
 			}
 			else if ( ( m = Statement(sql, @"EXEC\s+sp_addrolemember\s+N'((?:[^']|'')*)'\s*,\s*N'((?:[^']|'')*)'") ).Success )
 			{
 				string role = Literal(m, 1), user = Literal(m, 2);
 				if ( Find("user", db, user) == null )
-					throw Fails(SqlFailure.DoesNotExist, "User or role '" + user + "' does not exist in this database.");
+					throw new SqlServerException(SqlFailure.DoesNotExist, "User or role '" + user + "' does not exist in this database.");
 				if ( Find("member", db, role, user) == null )
 					records.Add(new[] {"member", db, role, user});
 			}
@@ -137,7 +137,7 @@ namespace Stubs
 				string kind = m.Groups[1].Value.ToLowerInvariant(), schema = m.Groups[2].Value, name = Name(m, 3);
 				string[] found = Find(kind, db, schema, name);
 				if ( found == null )
-					throw Fails(SqlFailure.DoesNotExist, "Cannot drop the " + kind + " '" + schema + "." + name + "', because it does not exist or you do not have permission.");
+					throw new SqlServerException(SqlFailure.DoesNotExist, "Cannot drop the " + kind + " '" + schema + "." + name + "', because it does not exist or you do not have permission.");
 				records.Remove(found);
 				records.RemoveAll(r => Is(r, "index", db, schema, name));
 			}
@@ -147,7 +147,7 @@ namespace Stubs
 			{
 				string[] found = Find("index", db, m.Groups[2].Value, Name(m, 3), Name(m, 1));
 				if ( found == null )
-					throw Fails(SqlFailure.DoesNotExist, "Cannot drop the index '" + m.Groups[2].Value + "." + Name(m, 3) + "." + Name(m, 1) + "', because it does not exist or you do not have permission.");
+					throw new SqlServerException(SqlFailure.DoesNotExist, "Cannot drop the index '" + m.Groups[2].Value + "." + Name(m, 3) + "." + Name(m, 1) + "', because it does not exist or you do not have permission.");
 				records.Remove(found);
 			}
 			else if ( ( m = Statement(sql, @"SELECT\s+TABLE_NAME\s*,\s*TABLE_SCHEMA\s+FROM\s+INFORMATION_SCHEMA\.TABLES\s+WHERE\s+\(\s*TABLE_NAME\s*=\s*(@\w+)\s*\)\s+AND\s+\(\s*TABLE_SCHEMA\s*=\s*(@\w+)\s*\)") ).Success )
@@ -156,22 +156,22 @@ namespace Stubs
 				return records.Where(r => Is(r, "table", db, schema, name) || Is(r, "view", db, schema, name)).Select(r => new[] {r[3], r[2]}).ToList();
 			}
 			else
-				throw Fails(SqlFailure.Other, "Incorrect syntax near '" + sql.Trim().Split(' ')[0] + "'.");
+				throw new SqlServerException(SqlFailure.Other, "Incorrect syntax near '" + sql.Trim().Split(' ')[0] + "'.");
 			return null;
 		}
 
 		void CreateTable( string db, string schema, string table, List<string> definitions )
 		{
 			if ( Find("schema", db, schema) == null )
-				throw Fails(SqlFailure.DoesNotExist, "The specified schema name \"" + schema + "\" either does not exist or you do not have permission to use it.");
+				throw new SqlServerException(SqlFailure.DoesNotExist, "The specified schema name \"" + schema + "\" either does not exist or you do not have permission to use it.");
 			if ( new[] {"table", "view", "function"}.Any(kind => Find(kind, db, schema, table) != null) )
-				throw Fails(SqlFailure.AlreadyExists, "There is already an object named '" + table + "' in the database.");
+				throw new SqlServerException(SqlFailure.AlreadyExists, "There is already an object named '" + table + "' in the database.");
 			var columns = new List<string>();
 			foreach ( string definition in definitions.Where(d => !IsKey(d)) )
 			{
 				string column = Column(definition, @"\s+\S.*");
 				if ( columns.Contains(column, StringComparer.OrdinalIgnoreCase) )
-					throw Fails(SqlFailure.Other, "Column names in each table must be unique. Column name '" + column + "' in table '" + table + "' is specified more than once.");
+					throw new SqlServerException(SqlFailure.Other, "Column names in each table must be unique. Column name '" + column + "' in table '" + table + "' is specified more than once.");
 				columns.Add(column);
 			}
 			foreach ( string key in definitions.Where(IsKey) )
@@ -183,9 +183,9 @@ namespace Stubs
 		{
 			string[] found = Find("table", db, schema, table);
 			if ( found == null )
-				throw Fails(SqlFailure.DoesNotExist, "Cannot find the object \"" + schema + "." + table + "\" because it does not exist or you do not have permissions.");
+				throw new SqlServerException(SqlFailure.DoesNotExist, "Cannot find the object \"" + schema + "." + table + "\" because it does not exist or you do not have permissions.");
 			if ( Find("index", db, schema, table, index) != null )
-				throw Fails(SqlFailure.AlreadyExists, "The operation failed because an index or statistics with name '" + index + "' already exists on table '" + schema + "." + table + "'.");
+				throw new SqlServerException(SqlFailure.AlreadyExists, "The operation failed because an index or statistics with name '" + index + "' already exists on table '" + schema + "." + table + "'.");
 			Columns(List(columns), @"(\s+(ASC|DESC))?", found.Skip(4).Where(d => !IsKey(d)).Select(d => Column(d, @"\s+\S.*")).ToList());
 			records.Add(new[] {"index", db, schema, table, index, unique ? "UNIQUE" : "NONCLUSTERED", columns});
 		}
@@ -197,14 +197,14 @@ namespace Stubs
 		{
 			foreach ( string column in names.Select(n => Column(n, suffix)) )
 				if ( !columns.Contains(column, StringComparer.OrdinalIgnoreCase) )
-					throw Fails(SqlFailure.Other, "Column name '" + column + "' does not exist in the target table or view.");
+					throw new SqlServerException(SqlFailure.Other, "Column name '" + column + "' does not exist in the target table or view.");
 		}
 
 		static string Column( string text, string rest )
 		{
 			Match m = Regex.Match(text, @"^\s*" + Id + rest + @"\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 			if ( !m.Success )
-				throw Fails(SqlFailure.Other, "Incorrect syntax near '" + text.Trim() + "'.");
+				throw new SqlServerException(SqlFailure.Other, "Incorrect syntax near '" + text.Trim() + "'.");
 			return Name(m, 1);
 		}
 
@@ -259,7 +259,7 @@ namespace Stubs
 		{
 			object value = null;
 			if ( parameters == null || !parameters.TryGetValue(name, out value) )
-				throw Fails(SqlFailure.Other, "Must declare the scalar variable \"" + name + "\".");
+				throw new SqlServerException(SqlFailure.Other, "Must declare the scalar variable \"" + name + "\".");
 			return value as string;
 		}
 
@@ -276,11 +276,6 @@ namespace Stubs
 		static string Literal( Match m, int group )
 		{
 			return m.Groups[group].Value.Replace("''", "'");
-		}
-
-		static SqlServerException Fails( SqlFailure failure, string message )
-		{
-			return new SqlServerException(failure, message);
 		}
 	}
 }
