@@ -64,7 +64,7 @@ namespace Jalnora.Security.API
                      // exists, the method still goes on to the second CREATE.
                      Gx_sqlca = " DROP FUNCTION gam.[ApplicationLng] " ;
                      RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -131,7 +131,7 @@ namespace Jalnora.Security.API
                   {
                      Gx_sqlca = " DROP FUNCTION gam.[Auditory] " ;
                      RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -164,7 +164,7 @@ namespace Jalnora.Security.API
             // under this mask, the index is not recreated and the exception leaves the method.
             Gx_sqlca = " DROP INDEX [IAUDITORY1] ON gam.[Auditory] " ;
             RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)36;
+            RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             // This must match the first CREATE INDEX text, including the column list, so both
@@ -218,7 +218,7 @@ namespace Jalnora.Security.API
                   {
                      Gx_sqlca = " DROP FUNCTION gam.[AuditoryAction] " ;
                      RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -279,7 +279,7 @@ namespace Jalnora.Security.API
                   {
                      Gx_sqlca = " DROP FUNCTION gam.[AppMenuProp] " ;
                      RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -338,7 +338,7 @@ namespace Jalnora.Security.API
                   {
                      Gx_sqlca = " DROP FUNCTION gam.[AppEnvironment] " ;
                      RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -397,7 +397,7 @@ namespace Jalnora.Security.API
                   {
                      Gx_sqlca = " DROP FUNCTION gam.[SessionHistoryLogAtt] " ;
                      RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -456,7 +456,7 @@ namespace Jalnora.Security.API
                   {
                      Gx_sqlca = " DROP FUNCTION gam.[SessionHistory] " ;
                      RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -490,7 +490,7 @@ namespace Jalnora.Security.API
             // and ends the method.
             Gx_sqlca = " DROP INDEX [ISESHISTORYOS] ON gam.[SessionHistory] " ;
             RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)36;
+            RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             Gx_sqlca = " CREATE NONCLUSTERED INDEX [ISESHISTORYOS] ON gam.[SessionHistory] ([OpeSysId] ) " ;
@@ -511,7 +511,7 @@ namespace Jalnora.Security.API
          {
             Gx_sqlca = " DROP INDEX [ISESHISTORYBRW] ON gam.[SessionHistory] " ;
             RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)36;
+            RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             Gx_sqlca = " CREATE NONCLUSTERED INDEX [ISESHISTORYBRW] ON gam.[SessionHistory] ([BrwId] ) " ;
@@ -536,7 +536,7 @@ namespace Jalnora.Security.API
             // kept.
             Gx_sqlca = " DROP INDEX [ISESHISUSER] ON gam.[SessionHistory] " ;
             RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)36;
+            RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             // Retry of ISESHISUSER. It must stay identical to the first attempt.

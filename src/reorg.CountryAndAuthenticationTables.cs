@@ -24,7 +24,7 @@ namespace Jalnora.Security.API {
             // RGZ is a shared field that each step overwrites. If ExecuteStmt throws, the Drop
             // call for that command is skipped before control moves to the catch.
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -39,7 +39,7 @@ namespace Jalnora.Security.API {
                // prove anything was dropped.
                sStmt = " DROP TABLE gam.[RepositoryCountry] " ;
                RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-               RGZ.ErrorMask = (GxErrorMask)33;
+               RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
             }
@@ -50,7 +50,7 @@ namespace Jalnora.Security.API {
                {
                   sStmt = " DROP VIEW gam.[RepositoryCountry] " ;
                   RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                  RGZ.ErrorMask = (GxErrorMask)33;
+                  RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
                }
@@ -63,7 +63,7 @@ namespace Jalnora.Security.API {
                      RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
                      // This last drop uses a different error mask from the table and view drops.
                      // If it throws anyway, the empty catch swallows it.
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -75,7 +75,7 @@ namespace Jalnora.Security.API {
             /* AddStatement */
             sStmt = " CREATE TABLE gam.[RepositoryCountry] ([RepId] int NOT NULL , [CountryId] nchar(9) NOT NULL , [RepCountryCreDate] datetime NULL , [RepCountryCreUser] nvarchar(250) NULL , [RepCountryUpdDate] datetime NULL , [RepCountryUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [CountryId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -86,7 +86,7 @@ namespace Jalnora.Security.API {
             // created it.
             sStmt = " CREATE NONCLUSTERED INDEX [IREPOSITORYCOUNTRY1] ON gam.[RepositoryCountry] ([CountryId] ) " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -97,12 +97,12 @@ namespace Jalnora.Security.API {
             // failed for a reason other than the name already existing.
             sStmt = " DROP INDEX [IREPOSITORYCOUNTRY1] ON gam.[RepositoryCountry] " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)36;
+            RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             sStmt = " CREATE NONCLUSTERED INDEX [IREPOSITORYCOUNTRY1] ON gam.[RepositoryCountry] ([CountryId] ) " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -122,7 +122,7 @@ namespace Jalnora.Security.API {
             // characters, and callers reading it may need to trim it.
             sStmt = " CREATE TABLE gam.[RepQuestionUserLng] ([RepId] int NOT NULL , [QstUserId] int NOT NULL , [QstUserLngId] nchar(3) NOT NULL , [QstUserNameLng] nchar(254) NULL , [QstUserDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [QstUserId], [QstUserLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -133,7 +133,7 @@ namespace Jalnora.Security.API {
             {
                sStmt = " DROP TABLE gam.[RepQuestionUserLng] " ;
                RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-               RGZ.ErrorMask = (GxErrorMask)33;
+               RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
             }
@@ -144,7 +144,7 @@ namespace Jalnora.Security.API {
                {
                   sStmt = " DROP VIEW gam.[RepQuestionUserLng] " ;
                   RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                  RGZ.ErrorMask = (GxErrorMask)33;
+                  RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
                }
@@ -155,7 +155,7 @@ namespace Jalnora.Security.API {
                   {
                      sStmt = " DROP FUNCTION gam.[RepQuestionUserLng] " ;
                      RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -167,7 +167,7 @@ namespace Jalnora.Security.API {
             /* AddStatement */
             sStmt = " CREATE TABLE gam.[RepQuestionUserLng] ([RepId] int NOT NULL , [QstUserId] int NOT NULL , [QstUserLngId] nchar(3) NOT NULL , [QstUserNameLng] nchar(254) NULL , [QstUserDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [QstUserId], [QstUserLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -187,7 +187,7 @@ namespace Jalnora.Security.API {
             // space-padded to 40 characters.
             sStmt = " CREATE TABLE gam.[RepQuestionUser] ([RepId] int NOT NULL , [QstUserId] int NOT NULL , [QstUserName] nchar(254) NULL , [QstUserDsc] nchar(254) NULL , [QstUserCreDate] datetime NOT NULL , [QstUserCreUser] nvarchar(250) NOT NULL , [QstUserUpdDate] datetime NOT NULL , [QstUserUpdUser] nvarchar(250) NOT NULL , [QstUserGUID] nchar(40) NOT NULL , PRIMARY KEY([RepId], [QstUserId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -198,7 +198,7 @@ namespace Jalnora.Security.API {
             {
                sStmt = " DROP TABLE gam.[RepQuestionUser] " ;
                RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-               RGZ.ErrorMask = (GxErrorMask)33;
+               RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
             }
@@ -209,7 +209,7 @@ namespace Jalnora.Security.API {
                {
                   sStmt = " DROP VIEW gam.[RepQuestionUser] " ;
                   RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                  RGZ.ErrorMask = (GxErrorMask)33;
+                  RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
                }
@@ -220,7 +220,7 @@ namespace Jalnora.Security.API {
                   {
                      sStmt = " DROP FUNCTION gam.[RepQuestionUser] " ;
                      RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -232,7 +232,7 @@ namespace Jalnora.Security.API {
             /* AddStatement */
             sStmt = " CREATE TABLE gam.[RepQuestionUser] ([RepId] int NOT NULL , [QstUserId] int NOT NULL , [QstUserName] nchar(254) NULL , [QstUserDsc] nchar(254) NULL , [QstUserCreDate] datetime NOT NULL , [QstUserCreUser] nvarchar(250) NOT NULL , [QstUserUpdDate] datetime NOT NULL , [QstUserUpdUser] nvarchar(250) NOT NULL , [QstUserGUID] nchar(40) NOT NULL , PRIMARY KEY([RepId], [QstUserId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -243,7 +243,7 @@ namespace Jalnora.Security.API {
             // the catch drops the index, and the retry fails too.
             sStmt = " CREATE UNIQUE NONCLUSTERED INDEX [UREPQSTUSERGUID] ON gam.[RepQuestionUser] ([RepId] ,[QstUserGUID] ) " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -253,12 +253,12 @@ namespace Jalnora.Security.API {
             // method and leaves the table without this unique index.
             sStmt = " DROP INDEX [UREPQSTUSERGUID] ON gam.[RepQuestionUser] " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)36;
+            RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             sStmt = " CREATE UNIQUE NONCLUSTERED INDEX [UREPQSTUSERGUID] ON gam.[RepQuestionUser] ([RepId] ,[QstUserGUID] ) " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -278,7 +278,7 @@ namespace Jalnora.Security.API {
             // limited to 2048 characters.
             sStmt = " CREATE TABLE gam.[AuthenticationTypeProp] ([RepId] int NOT NULL , [AutTypeName] nchar(60) NOT NULL , [AutTypePropId] nchar(60) NOT NULL , [AutTypePropToken] nchar(40) NOT NULL , [AutTypePropValue] nvarchar(2048) NULL , PRIMARY KEY([RepId], [AutTypeName], [AutTypePropId], [AutTypePropToken]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -289,7 +289,7 @@ namespace Jalnora.Security.API {
             {
                sStmt = " DROP TABLE gam.[AuthenticationTypeProp] " ;
                RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-               RGZ.ErrorMask = (GxErrorMask)33;
+               RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
             }
@@ -300,7 +300,7 @@ namespace Jalnora.Security.API {
                {
                   sStmt = " DROP VIEW gam.[AuthenticationTypeProp] " ;
                   RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                  RGZ.ErrorMask = (GxErrorMask)33;
+                  RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
                }
@@ -311,7 +311,7 @@ namespace Jalnora.Security.API {
                   {
                      sStmt = " DROP FUNCTION gam.[AuthenticationTypeProp] " ;
                      RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -323,7 +323,7 @@ namespace Jalnora.Security.API {
             /* AddStatement */
             sStmt = " CREATE TABLE gam.[AuthenticationTypeProp] ([RepId] int NOT NULL , [AutTypeName] nchar(60) NOT NULL , [AutTypePropId] nchar(60) NOT NULL , [AutTypePropToken] nchar(40) NOT NULL , [AutTypePropValue] nvarchar(2048) NULL , PRIMARY KEY([RepId], [AutTypeName], [AutTypePropId], [AutTypePropToken]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -343,7 +343,7 @@ namespace Jalnora.Security.API {
             // stored padded with one space.
             sStmt = " CREATE TABLE gam.[AuthenticationTypeLng] ([RepId] int NOT NULL , [AutTypeName] nchar(60) NOT NULL , [AutTypeLngId] nchar(3) NOT NULL , [AutTypeNameLng] nchar(254) NULL , [AutTypeDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [AutTypeName], [AutTypeLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -354,7 +354,7 @@ namespace Jalnora.Security.API {
             {
                sStmt = " DROP TABLE gam.[AuthenticationTypeLng] " ;
                RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-               RGZ.ErrorMask = (GxErrorMask)33;
+               RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
             }
@@ -365,7 +365,7 @@ namespace Jalnora.Security.API {
                {
                   sStmt = " DROP VIEW gam.[AuthenticationTypeLng] " ;
                   RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                  RGZ.ErrorMask = (GxErrorMask)33;
+                  RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
                }
@@ -376,7 +376,7 @@ namespace Jalnora.Security.API {
                   {
                      sStmt = " DROP FUNCTION gam.[AuthenticationTypeLng] " ;
                      RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -388,7 +388,7 @@ namespace Jalnora.Security.API {
             /* AddStatement */
             sStmt = " CREATE TABLE gam.[AuthenticationTypeLng] ([RepId] int NOT NULL , [AutTypeName] nchar(60) NOT NULL , [AutTypeLngId] nchar(3) NOT NULL , [AutTypeNameLng] nchar(254) NULL , [AutTypeDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [AutTypeName], [AutTypeLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -407,7 +407,7 @@ namespace Jalnora.Security.API {
             // tables, the translated name here is NOT NULL.
             sStmt = " CREATE TABLE gam.[CountryLng] ([CountryId] nchar(9) NOT NULL , [CountryLngId] nchar(3) NOT NULL , [CountryNameLng] nchar(120) NOT NULL , PRIMARY KEY([CountryId], [CountryLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -418,7 +418,7 @@ namespace Jalnora.Security.API {
             {
                sStmt = " DROP TABLE gam.[CountryLng] " ;
                RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-               RGZ.ErrorMask = (GxErrorMask)33;
+               RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
             }
@@ -429,7 +429,7 @@ namespace Jalnora.Security.API {
                {
                   sStmt = " DROP VIEW gam.[CountryLng] " ;
                   RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                  RGZ.ErrorMask = (GxErrorMask)33;
+                  RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
                }
@@ -440,7 +440,7 @@ namespace Jalnora.Security.API {
                   {
                      sStmt = " DROP FUNCTION gam.[CountryLng] " ;
                      RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -452,7 +452,7 @@ namespace Jalnora.Security.API {
             /* AddStatement */
             sStmt = " CREATE TABLE gam.[CountryLng] ([CountryId] nchar(9) NOT NULL , [CountryLngId] nchar(3) NOT NULL , [CountryNameLng] nchar(120) NOT NULL , PRIMARY KEY([CountryId], [CountryLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -472,7 +472,7 @@ namespace Jalnora.Security.API {
             // Country_iso_3 is required on every row.
             sStmt = " CREATE TABLE gam.[Country] ([CountryId] nchar(9) NOT NULL , [CountryName] nchar(120) NOT NULL , [Country_iso_3] nchar(3) NOT NULL , [CountryCreDate] datetime NULL , [CountryCreUser] nvarchar(250) NULL , [CountryUpdDate] datetime NULL , [CountryUpdUser] nvarchar(250) NULL , PRIMARY KEY([CountryId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -483,7 +483,7 @@ namespace Jalnora.Security.API {
             {
                sStmt = " DROP TABLE gam.[Country] " ;
                RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-               RGZ.ErrorMask = (GxErrorMask)33;
+               RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
             }
@@ -494,7 +494,7 @@ namespace Jalnora.Security.API {
                {
                   sStmt = " DROP VIEW gam.[Country] " ;
                   RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                  RGZ.ErrorMask = (GxErrorMask)33;
+                  RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
                }
@@ -505,7 +505,7 @@ namespace Jalnora.Security.API {
                   {
                      sStmt = " DROP FUNCTION gam.[Country] " ;
                      RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -517,7 +517,7 @@ namespace Jalnora.Security.API {
             /* AddStatement */
             sStmt = " CREATE TABLE gam.[Country] ([CountryId] nchar(9) NOT NULL , [CountryName] nchar(120) NOT NULL , [Country_iso_3] nchar(3) NOT NULL , [CountryCreDate] datetime NULL , [CountryCreUser] nvarchar(250) NULL , [CountryUpdDate] datetime NULL , [CountryUpdUser] nvarchar(250) NULL , PRIMARY KEY([CountryId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -537,7 +537,7 @@ namespace Jalnora.Security.API {
             // because the key is (UserGUID, RepId, UserMemRoleRoleId).
             sStmt = " CREATE TABLE gam.[UserMemRole] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemRoleRoleId] decimal( 12) NOT NULL , [UserMemRoleCreDate] datetime NULL , [UserMemRoleCreUser] nvarchar(250) NULL , [UserMemRoleUpdDate] datetime NULL , [UserMemRoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemRoleRoleId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -548,7 +548,7 @@ namespace Jalnora.Security.API {
             {
                sStmt = " DROP TABLE gam.[UserMemRole] " ;
                RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-               RGZ.ErrorMask = (GxErrorMask)33;
+               RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
             }
@@ -559,7 +559,7 @@ namespace Jalnora.Security.API {
                {
                   sStmt = " DROP VIEW gam.[UserMemRole] " ;
                   RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                  RGZ.ErrorMask = (GxErrorMask)33;
+                  RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
                }
@@ -570,7 +570,7 @@ namespace Jalnora.Security.API {
                   {
                      sStmt = " DROP FUNCTION gam.[UserMemRole] " ;
                      RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-                     RGZ.ErrorMask = (GxErrorMask)36;
+                     RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
                   }
@@ -582,7 +582,7 @@ namespace Jalnora.Security.API {
             /* AddStatement */
             sStmt = " CREATE TABLE gam.[UserMemRole] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemRoleRoleId] decimal( 12) NOT NULL , [UserMemRoleCreDate] datetime NULL , [UserMemRoleCreUser] nvarchar(250) NULL , [UserMemRoleUpdDate] datetime NULL , [UserMemRoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemRoleRoleId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -593,7 +593,7 @@ namespace Jalnora.Security.API {
             // role in one repository.
             sStmt = " CREATE NONCLUSTERED INDEX [IUSERMEMROLEROLE] ON gam.[UserMemRole] ([RepId] ,[UserMemRoleRoleId] ) " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
@@ -603,12 +603,12 @@ namespace Jalnora.Security.API {
             // the caller sees the exception.
             sStmt = " DROP INDEX [IUSERMEMROLEROLE] ON gam.[UserMemRole] " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)36;
+            RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             sStmt = " CREATE NONCLUSTERED INDEX [IUSERMEMROLEROLE] ON gam.[UserMemRole] ([RepId] ,[UserMemRoleRoleId] ) " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
-            RGZ.ErrorMask = (GxErrorMask)33;
+            RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
