@@ -23,7 +23,7 @@ namespace Jalnora.Security.API
 				// with scale 0, so they hold whole numbers up to 999,999,999,999 and match
 				// gam.[Role].[RoleId].
 				SQLExpression = " CREATE TABLE gam.[Repository] ([RepId] int NOT NULL , [RepVer] nchar(60) NOT NULL , [RepUpg] nchar(60) NOT NULL , [RepDefAutTypeName] nchar(60) NULL , [RepUserActType] nchar(1) NOT NULL , [RepUserActTimeOut] int NOT NULL , [RepDefSecPolId] int NULL , [RepGenAud] nchar(20) NOT NULL , [RepUserRemMeTimeOut] smallint NOT NULL , [RepGenSesSta] nchar(20) NOT NULL , [RepUserChrMinLog] smallint NOT NULL , [RepGUID] nchar(40) NOT NULL , [RepCanRegUser] BIT NOT NULL , [RepUserRemMeType] nchar(6) NOT NULL , [RepGiveAnoSes] BIT NOT NULL , [RepAnoUserGUID] nchar(40) NULL , [RepDefRoleId] decimal( 12) NULL , [RepCreDate] datetime NOT NULL , [RepCreUser] nvarchar(250) NOT NULL , [RepUpdDate] datetime NOT NULL , [RepUpdUser] nvarchar(250) NOT NULL , [RepNameSpace] nchar(60) NOT NULL , [RepUserRecPwdKeyTimeOut] int NOT NULL , [RepUserReqPwd] BIT NOT NULL , [RepUserReqEmail] BIT NOT NULL , [RepUserReqFirstName] BIT NOT NULL , [RepUserReqLastName] BIT NOT NULL , [RepUserReqBir] BIT NOT NULL , [RepUserReqGen] BIT NOT NULL , [RepUserReqPhone] BIT NOT NULL , [RepUserReqAddress] BIT NOT NULL , [RepUserReqCity] BIT NOT NULL , [RepUserReqState] BIT NOT NULL , [RepUserReqCountry] BIT NOT NULL , [RepUserReqPostCode] BIT NOT NULL , [RepUserReqLng] BIT NOT NULL , [RepUserReqTimeZone] BIT NOT NULL , [RepUserReqPhoto] BIT NOT NULL , [RepUserAttLogLockUser] smallint NOT NULL , [RepUserAttLogLockSession] smallint NOT NULL , [RepDsc] nchar(254) NULL , [RepUserEmailSecAdm] nchar(254) NULL , [RepUserTimeToUnblock] int NOT NULL , [RepName] nchar(60) NOT NULL , [RepUserEmailUnique] BIT NOT NULL , [RepAllowOauthAccess] BIT NOT NULL , [RepUserIdentification] nchar(6) NOT NULL , [RepKeepSesOnlyOriIP] BIT NOT NULL , [RepUserSessionCacheTimeout] int NOT NULL , [RepAnoUserSDRoleId] decimal( 12) NULL , PRIMARY KEY([RepId]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				// A failure here for any reason, not only because the name is taken, goes to the
 				// catch below and starts the drop-and-recreate path.
@@ -39,7 +39,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					SQLExpression = " DROP TABLE gam.[Repository] ";
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -49,7 +49,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						SQLExpression = " DROP VIEW gam.[Repository] ";
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -59,7 +59,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							SQLExpression = " DROP FUNCTION gam.[Repository] ";
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 							// This last attempt uses a different error mask from the two drops
 							// above. Its failure is swallowed, so the method still goes on to the
 							// CREATE below.
@@ -77,7 +77,7 @@ namespace Jalnora.Security.API
 				// This CREATE is outside the nested tries. If it fails again, the exception leaves
 				// the method and the indexes below are never built.
 				SQLExpression = " CREATE TABLE gam.[Repository] ([RepId] int NOT NULL , [RepVer] nchar(60) NOT NULL , [RepUpg] nchar(60) NOT NULL , [RepDefAutTypeName] nchar(60) NULL , [RepUserActType] nchar(1) NOT NULL , [RepUserActTimeOut] int NOT NULL , [RepDefSecPolId] int NULL , [RepGenAud] nchar(20) NOT NULL , [RepUserRemMeTimeOut] smallint NOT NULL , [RepGenSesSta] nchar(20) NOT NULL , [RepUserChrMinLog] smallint NOT NULL , [RepGUID] nchar(40) NOT NULL , [RepCanRegUser] BIT NOT NULL , [RepUserRemMeType] nchar(6) NOT NULL , [RepGiveAnoSes] BIT NOT NULL , [RepAnoUserGUID] nchar(40) NULL , [RepDefRoleId] decimal( 12) NULL , [RepCreDate] datetime NOT NULL , [RepCreUser] nvarchar(250) NOT NULL , [RepUpdDate] datetime NOT NULL , [RepUpdUser] nvarchar(250) NOT NULL , [RepNameSpace] nchar(60) NOT NULL , [RepUserRecPwdKeyTimeOut] int NOT NULL , [RepUserReqPwd] BIT NOT NULL , [RepUserReqEmail] BIT NOT NULL , [RepUserReqFirstName] BIT NOT NULL , [RepUserReqLastName] BIT NOT NULL , [RepUserReqBir] BIT NOT NULL , [RepUserReqGen] BIT NOT NULL , [RepUserReqPhone] BIT NOT NULL , [RepUserReqAddress] BIT NOT NULL , [RepUserReqCity] BIT NOT NULL , [RepUserReqState] BIT NOT NULL , [RepUserReqCountry] BIT NOT NULL , [RepUserReqPostCode] BIT NOT NULL , [RepUserReqLng] BIT NOT NULL , [RepUserReqTimeZone] BIT NOT NULL , [RepUserReqPhoto] BIT NOT NULL , [RepUserAttLogLockUser] smallint NOT NULL , [RepUserAttLogLockSession] smallint NOT NULL , [RepDsc] nchar(254) NULL , [RepUserEmailSecAdm] nchar(254) NULL , [RepUserTimeToUnblock] int NOT NULL , [RepName] nchar(60) NOT NULL , [RepUserEmailUnique] BIT NOT NULL , [RepAllowOauthAccess] BIT NOT NULL , [RepUserIdentification] nchar(6) NOT NULL , [RepKeepSesOnlyOriIP] BIT NOT NULL , [RepUserSessionCacheTimeout] int NOT NULL , [RepAnoUserSDRoleId] decimal( 12) NULL , PRIMARY KEY([RepId]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -90,7 +90,7 @@ namespace Jalnora.Security.API
 				// Unique on RepGUID alone, so two repositories can never share a GUID. By
 				// contrast, Role GUIDs are unique only within a RepId.
 				SQLExpression = " CREATE UNIQUE NONCLUSTERED INDEX [UREPGIUD] ON gam.[Repository] ([RepGUID] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -98,13 +98,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [UREPGIUD] ON gam.[Repository] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE UNIQUE NONCLUSTERED INDEX [UREPGIUD] ON gam.[Repository] ([RepGUID] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -114,7 +114,7 @@ namespace Jalnora.Security.API
 				// RepId leads each of these secondary indexes, followed by one nullable reference
 				// column. This supports lookups on that column within a repository.
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IREPOSITORYROLE] ON gam.[Repository] ([RepId] ,[RepDefRoleId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -122,13 +122,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [IREPOSITORYROLE] ON gam.[Repository] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IREPOSITORYROLE] ON gam.[Repository] ([RepId] ,[RepDefRoleId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -136,7 +136,7 @@ namespace Jalnora.Security.API
 			try
 			{
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IREPOSITORYATYPE] ON gam.[Repository] ([RepId] ,[RepDefAutTypeName] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -144,13 +144,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [IREPOSITORYATYPE] ON gam.[Repository] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IREPOSITORYATYPE] ON gam.[Repository] ([RepId] ,[RepDefAutTypeName] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -158,7 +158,7 @@ namespace Jalnora.Security.API
 			try
 			{
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IREPOSITORYSECPOL] ON gam.[Repository] ([RepId] ,[RepDefSecPolId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -166,13 +166,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [IREPOSITORYSECPOL] ON gam.[Repository] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IREPOSITORYSECPOL] ON gam.[Repository] ([RepId] ,[RepDefSecPolId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -180,7 +180,7 @@ namespace Jalnora.Security.API
 			try
 			{
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IREPOSITORY] ON gam.[Repository] ([RepId] ,[RepAnoUserSDRoleId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -188,13 +188,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [IREPOSITORY] ON gam.[Repository] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IREPOSITORY] ON gam.[Repository] ([RepId] ,[RepAnoUserSDRoleId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -213,7 +213,7 @@ namespace Jalnora.Security.API
 				// BrwId is smallint, so ids range from -32,768 to 32,767. The nchar columns are
 				// fixed-length and padded with trailing spaces.
 				SQLExpression = " CREATE TABLE gam.[Browser] ([BrwId] smallint NOT NULL , [BrwDsc] nchar(60) NULL , [BrwVer] nchar(60) NULL , PRIMARY KEY([BrwId]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -225,7 +225,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					SQLExpression = " DROP TABLE gam.[Browser] ";
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -235,7 +235,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						SQLExpression = " DROP VIEW gam.[Browser] ";
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -245,7 +245,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							SQLExpression = " DROP FUNCTION gam.[Browser] ";
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 							RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -258,7 +258,7 @@ namespace Jalnora.Security.API
 				
 				
 				SQLExpression = " CREATE TABLE gam.[Browser] ([BrwId] smallint NOT NULL , [BrwDsc] nchar(60) NULL , [BrwVer] nchar(60) NULL , PRIMARY KEY([BrwId]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -277,7 +277,7 @@ namespace Jalnora.Security.API
 				// are fixed-length nchar, so stored values come back padded with trailing spaces
 				// to 30 and 254 characters.
 				SQLExpression = " CREATE TABLE gam.[SysPar] ([SysParId] nchar(30) NOT NULL , [SysParVal] nchar(254) NOT NULL , PRIMARY KEY([SysParId]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -289,7 +289,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					SQLExpression = " DROP TABLE gam.[SysPar] ";
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -299,7 +299,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						SQLExpression = " DROP VIEW gam.[SysPar] ";
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -309,7 +309,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							SQLExpression = " DROP FUNCTION gam.[SysPar] ";
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 							RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -322,7 +322,7 @@ namespace Jalnora.Security.API
 				
 				
 				SQLExpression = " CREATE TABLE gam.[SysPar] ([SysParId] nchar(30) NOT NULL , [SysParVal] nchar(254) NOT NULL , PRIMARY KEY([SysParId]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -342,7 +342,7 @@ namespace Jalnora.Security.API
 				// parent/child pair only once per repository, and it orders rows by parent. The
 				// audit columns are nullable, so a link can exist without them.
 				SQLExpression = " CREATE TABLE gam.[RoleMemRole] ([RepId] int NOT NULL , [RoleMemRoleParent] decimal( 12) NOT NULL , [RoleMemRoleChild] decimal( 12) NOT NULL , [RoleMemRoleCreDate] datetime NULL , [RoleMemRoleCreUser] nvarchar(250) NULL , [RoleMemRoleUpdDate] datetime NULL , [RoleMemRoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [RoleMemRoleParent], [RoleMemRoleChild]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -354,7 +354,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					SQLExpression = " DROP TABLE gam.[RoleMemRole] ";
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -364,7 +364,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						SQLExpression = " DROP VIEW gam.[RoleMemRole] ";
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -374,7 +374,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							SQLExpression = " DROP FUNCTION gam.[RoleMemRole] ";
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 							RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -389,7 +389,7 @@ namespace Jalnora.Security.API
 				// This CREATE is outside the nested tries. If it fails, the exception leaves the
 				// method before IROLEMEMROLE2 is built.
 				SQLExpression = " CREATE TABLE gam.[RoleMemRole] ([RepId] int NOT NULL , [RoleMemRoleParent] decimal( 12) NOT NULL , [RoleMemRoleChild] decimal( 12) NOT NULL , [RoleMemRoleCreDate] datetime NULL , [RoleMemRoleCreUser] nvarchar(250) NULL , [RoleMemRoleUpdDate] datetime NULL , [RoleMemRoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [RoleMemRoleParent], [RoleMemRoleChild]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -399,7 +399,7 @@ namespace Jalnora.Security.API
 				// The primary key leads with the parent after RepId. This index gives the reverse
 				// path, finding the parents of a given child within a repository.
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IROLEMEMROLE2] ON gam.[RoleMemRole] ([RepId] ,[RoleMemRoleChild] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -407,13 +407,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [IROLEMEMROLE2] ON gam.[RoleMemRole] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IROLEMEMROLE2] ON gam.[RoleMemRole] ([RepId] ,[RoleMemRoleChild] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -432,7 +432,7 @@ namespace Jalnora.Security.API
 				// RoleGUID is NOT NULL and, through UROLEGUID, unique per repository. RoleExtId
 				// and RoleName may be null.
 				SQLExpression = " CREATE TABLE gam.[Role] ([RepId] int NOT NULL , [RoleId] decimal( 12) NOT NULL , [RoleExtId] nvarchar(100) NULL , [RoleSecPolId] int NULL , [RoleGUID] nchar(40) NOT NULL , [RoleName] nchar(254) NULL , [RoleDsc] nchar(254) NULL , [RoleCreDate] datetime NULL , [RoleCreUser] nvarchar(250) NULL , [RoleUpdDate] datetime NULL , [RoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [RoleId]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -444,7 +444,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					SQLExpression = " DROP TABLE gam.[Role] ";
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -454,7 +454,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						SQLExpression = " DROP VIEW gam.[Role] ";
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -464,7 +464,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							SQLExpression = " DROP FUNCTION gam.[Role] ";
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 							RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -479,7 +479,7 @@ namespace Jalnora.Security.API
 				// This CREATE is outside the nested tries. If it fails, the exception leaves the
 				// method before the Role indexes are built.
 				SQLExpression = " CREATE TABLE gam.[Role] ([RepId] int NOT NULL , [RoleId] decimal( 12) NOT NULL , [RoleExtId] nvarchar(100) NULL , [RoleSecPolId] int NULL , [RoleGUID] nchar(40) NOT NULL , [RoleName] nchar(254) NULL , [RoleDsc] nchar(254) NULL , [RoleCreDate] datetime NULL , [RoleCreUser] nvarchar(250) NULL , [RoleUpdDate] datetime NULL , [RoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [RoleId]))  ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -489,7 +489,7 @@ namespace Jalnora.Security.API
 				// Uniqueness covers (RepId, RoleGUID). The same RoleGUID can therefore appear in
 				// two repositories, but only once within each.
 				SQLExpression = " CREATE UNIQUE NONCLUSTERED INDEX [UROLEGUID] ON gam.[Role] ([RepId] ,[RoleGUID] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -497,13 +497,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [UROLEGUID] ON gam.[Role] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE UNIQUE NONCLUSTERED INDEX [UROLEGUID] ON gam.[Role] ([RepId] ,[RoleGUID] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -513,7 +513,7 @@ namespace Jalnora.Security.API
 				// This index is not declared UNIQUE. Several roles in one repository may share a
 				// RoleExtId, including several with a null RoleExtId.
 				SQLExpression = " CREATE NONCLUSTERED INDEX [UROLEEXTID] ON gam.[Role] ([RepId] ,[RoleExtId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -521,13 +521,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [UROLEEXTID] ON gam.[Role] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE NONCLUSTERED INDEX [UROLEEXTID] ON gam.[Role] ([RepId] ,[RoleExtId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -537,7 +537,7 @@ namespace Jalnora.Security.API
 				// Supports finding roles by security policy within a repository. RoleSecPolId is
 				// nullable, and rows with null are still indexed.
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IROLESECPOL] ON gam.[Role] ([RepId] ,[RoleSecPolId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -545,13 +545,13 @@ namespace Jalnora.Security.API
 			catch (Exception e)
 			{
 				SQLExpression = " DROP INDEX [IROLESECPOL] ON gam.[Role] ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 
 				SQLExpression = " CREATE NONCLUSTERED INDEX [IROLESECPOL] ON gam.[Role] ([RepId] ,[RoleSecPolId] ) ";
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db,  SQLExpression, this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GeneXus.Data.GxErrorMask.GX_ROLLBACKSAVEPOINT | GeneXus.Data.GxErrorMask.GX_MASKNOTFOUND;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();

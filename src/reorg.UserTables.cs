@@ -16,7 +16,7 @@ namespace Jalnora.Security.API
 			try
 			{
 				cmdBuffer=" CREATE TABLE gam.[UserMemAppRole] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemAppRoleAppId] decimal( 12) NOT NULL , [UserMemAppRoleRoleId] decimal( 12) NOT NULL , [UserMemAppRoleCreDate] datetime NULL , [UserMemAppRoleCreUser] nvarchar(250) NULL , [UserMemAppRoleUpdDate] datetime NULL , [UserMemAppRoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemAppRoleAppId], [UserMemAppRoleRoleId]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				// Each command is dropped after it runs and RGZ is then reassigned, so no command
@@ -31,7 +31,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					cmdBuffer=" DROP TABLE gam.[UserMemAppRole] " ;
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -41,7 +41,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						cmdBuffer=" DROP VIEW gam.[UserMemAppRole] " ;
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -51,7 +51,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							cmdBuffer=" DROP FUNCTION gam.[UserMemAppRole] " ;
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 							// Only this last fallback uses GX_MASKSKIP, and its catch is empty, so
 							// a failure here never stops the CREATE below. The earlier drops use
 							// GX_NOMASK so that their failure raises and moves on to the next
@@ -68,7 +68,7 @@ namespace Jalnora.Security.API
 				// This must stay identical to the CREATE in the try block. Otherwise the schema
 				// would depend on whether the table existed before the step ran.
 				cmdBuffer=" CREATE TABLE gam.[UserMemAppRole] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemAppRoleAppId] decimal( 12) NOT NULL , [UserMemAppRoleRoleId] decimal( 12) NOT NULL , [UserMemAppRoleCreDate] datetime NULL , [UserMemAppRoleCreUser] nvarchar(250) NULL , [UserMemAppRoleUpdDate] datetime NULL , [UserMemAppRoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemAppRoleAppId], [UserMemAppRoleRoleId]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				// No catch surrounds this second CREATE, so a failure here propagates out of the
 				// method and the index steps below are not run.
@@ -80,7 +80,7 @@ namespace Jalnora.Security.API
 				// This index leads with RepId, so lookups by repository and application avoid the
 				// UserGUID that leads the primary key.
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERMEMAPPROLEAPP] ON gam.[UserMemAppRole] ([RepId] ,[UserMemAppRoleAppId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -91,12 +91,12 @@ namespace Jalnora.Security.API
 				// masked with GX_MASKSKIP so that a missing index does not block the retry. The
 				// retry uses GX_NOMASK, so its failure leaves the method.
 				cmdBuffer=" DROP INDEX [IUSERMEMAPPROLEAPP] ON gam.[UserMemAppRole] " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERMEMAPPROLEAPP] ON gam.[UserMemAppRole] ([RepId] ,[UserMemAppRoleAppId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -106,7 +106,7 @@ namespace Jalnora.Security.API
 				// This index is the role-side counterpart of IUSERMEMAPPROLEAPP: it finds members
 				// by repository and role without a user GUID.
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERMEMAPPROLEROLE] ON gam.[UserMemAppRole] ([RepId] ,[UserMemAppRoleRoleId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -114,12 +114,12 @@ namespace Jalnora.Security.API
 			catch
 			{
 				cmdBuffer=" DROP INDEX [IUSERMEMAPPROLEROLE] ON gam.[UserMemAppRole] " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERMEMAPPROLEROLE] ON gam.[UserMemAppRole] ([RepId] ,[UserMemAppRoleRoleId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -137,7 +137,7 @@ namespace Jalnora.Security.API
 				// Every column of the key is fixed-width nchar, so stored values are space-padded
 				// to 40 or 60 characters. Only the value column is nullable.
 				cmdBuffer=" CREATE TABLE gam.[UserAttMultiValue] ([UserGUID] nchar(40) NOT NULL , [UserAttId] nchar(60) NOT NULL , [UserAttMVId] nchar(60) NOT NULL , [UserAttMVVal] nvarchar(2048) NULL , PRIMARY KEY([UserGUID], [UserAttId], [UserAttMVId]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -147,7 +147,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					cmdBuffer=" DROP TABLE gam.[UserAttMultiValue] " ;
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -157,7 +157,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						cmdBuffer=" DROP VIEW gam.[UserAttMultiValue] " ;
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -167,7 +167,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							cmdBuffer=" DROP FUNCTION gam.[UserAttMultiValue] " ;
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -178,7 +178,7 @@ namespace Jalnora.Security.API
 					}
 				}
 				cmdBuffer=" CREATE TABLE gam.[UserAttMultiValue] ([UserGUID] nchar(40) NOT NULL , [UserAttId] nchar(60) NOT NULL , [UserAttMVId] nchar(60) NOT NULL , [UserAttMVVal] nvarchar(2048) NULL , PRIMARY KEY([UserGUID], [UserAttId], [UserAttMVId]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -195,7 +195,7 @@ namespace Jalnora.Security.API
 			try
 			{
 				cmdBuffer=" CREATE TABLE gam.[UserAtt] ([UserGUID] nchar(40) NOT NULL , [UserAttId] nchar(60) NOT NULL , [UserAttIsMV] BIT NOT NULL , [UserAttVal] nvarchar(2048) NULL , [UserAttToken] nchar(40) NULL , PRIMARY KEY([UserGUID], [UserAttId]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -205,7 +205,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					cmdBuffer=" DROP TABLE gam.[UserAtt] " ;
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -215,7 +215,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						cmdBuffer=" DROP VIEW gam.[UserAtt] " ;
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -225,7 +225,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							cmdBuffer=" DROP FUNCTION gam.[UserAtt] " ;
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -236,7 +236,7 @@ namespace Jalnora.Security.API
 					}
 				}
 				cmdBuffer=" CREATE TABLE gam.[UserAtt] ([UserGUID] nchar(40) NOT NULL , [UserAttId] nchar(60) NOT NULL , [UserAttIsMV] BIT NOT NULL , [UserAttVal] nvarchar(2048) NULL , [UserAttToken] nchar(40) NULL , PRIMARY KEY([UserGUID], [UserAttId]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -255,7 +255,7 @@ namespace Jalnora.Security.API
 				// Every column outside the key is nullable, so a row can exist before a security
 				// policy, main role or question has been assigned.
 				cmdBuffer=" CREATE TABLE gam.[UserRepository] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserRepSecPolId] int NULL , [UserRepMainRoleId] decimal( 12) NULL , [UserRepCreDate] datetime NULL , [UserRepCreUser] nvarchar(250) NULL , [UserRepUpdDate] datetime NULL , [UserRepUpdUser] nvarchar(250) NULL , [UserRepRecPwdAns] nchar(254) NULL , [UserRepQstUserId] int NULL , PRIMARY KEY([UserGUID], [RepId]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -265,7 +265,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					cmdBuffer=" DROP TABLE gam.[UserRepository] " ;
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -275,7 +275,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						cmdBuffer=" DROP VIEW gam.[UserRepository] " ;
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -285,7 +285,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							cmdBuffer=" DROP FUNCTION gam.[UserRepository] " ;
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -296,7 +296,7 @@ namespace Jalnora.Security.API
 					}
 				}
 				cmdBuffer=" CREATE TABLE gam.[UserRepository] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserRepSecPolId] int NULL , [UserRepMainRoleId] decimal( 12) NULL , [UserRepCreDate] datetime NULL , [UserRepCreUser] nvarchar(250) NULL , [UserRepUpdDate] datetime NULL , [UserRepUpdUser] nvarchar(250) NULL , [UserRepRecPwdAns] nchar(254) NULL , [UserRepQstUserId] int NULL , PRIMARY KEY([UserGUID], [RepId]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -304,7 +304,7 @@ namespace Jalnora.Security.API
 			try
 			{
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERREPOSITORY1] ON gam.[UserRepository] ([RepId] ,[UserRepSecPolId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -312,12 +312,12 @@ namespace Jalnora.Security.API
 			catch
 			{
 				cmdBuffer=" DROP INDEX [IUSERREPOSITORY1] ON gam.[UserRepository] " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERREPOSITORY1] ON gam.[UserRepository] ([RepId] ,[UserRepSecPolId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -325,7 +325,7 @@ namespace Jalnora.Security.API
 			try
 			{
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERREPOSITORY2] ON gam.[UserRepository] ([RepId] ,[UserRepMainRoleId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -333,12 +333,12 @@ namespace Jalnora.Security.API
 			catch
 			{
 				cmdBuffer=" DROP INDEX [IUSERREPOSITORY2] ON gam.[UserRepository] " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERREPOSITORY2] ON gam.[UserRepository] ([RepId] ,[UserRepMainRoleId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -349,7 +349,7 @@ namespace Jalnora.Security.API
 				// distinct from them, or the create will fail and its retry will drop the other
 				// index.
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERREPOSITORY] ON gam.[UserRepository] ([RepId] ,[UserRepQstUserId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -357,12 +357,12 @@ namespace Jalnora.Security.API
 			catch
 			{
 				cmdBuffer=" DROP INDEX [IUSERREPOSITORY] ON gam.[UserRepository] " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [IUSERREPOSITORY] ON gam.[UserRepository] ([RepId] ,[UserRepQstUserId] ) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -381,7 +381,7 @@ namespace Jalnora.Security.API
 				// Unlike the other tables, every column here is NOT NULL, so a history entry
 				// always carries a date and a stored password value.
 				cmdBuffer=" CREATE TABLE gam.[UserHisPwd] ([UserGUID] nchar(40) NOT NULL , [UserHisPwdDate] datetime NOT NULL , [UserHisPwdPwd] nchar(254) NOT NULL , PRIMARY KEY([UserGUID], [UserHisPwdDate]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -391,7 +391,7 @@ namespace Jalnora.Security.API
 				try
 				{
 					cmdBuffer=" DROP TABLE gam.[UserHisPwd] " ;
-					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+					RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -401,7 +401,7 @@ namespace Jalnora.Security.API
 					try
 					{
 						cmdBuffer=" DROP VIEW gam.[UserHisPwd] " ;
-						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+						RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -411,7 +411,7 @@ namespace Jalnora.Security.API
 						try
 						{
 							cmdBuffer=" DROP FUNCTION gam.[UserHisPwd] " ;
-							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+							RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -422,7 +422,7 @@ namespace Jalnora.Security.API
 					}
 				}
 				cmdBuffer=" CREATE TABLE gam.[UserHisPwd] ([UserGUID] nchar(40) NOT NULL , [UserHisPwdDate] datetime NOT NULL , [UserHisPwdPwd] nchar(254) NOT NULL , PRIMARY KEY([UserGUID], [UserHisPwdDate]))  " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -433,7 +433,7 @@ namespace Jalnora.Security.API
 				// first. For example, the rows from March, then January, are read in that order.
 				// It covers the same columns as the primary key, differing only in sort order.
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [UUSERHISPWD] ON gam.[UserHisPwd] ([UserGUID] ,[UserHisPwdDate] DESC) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -441,12 +441,12 @@ namespace Jalnora.Security.API
 			catch
 			{
 				cmdBuffer=" DROP INDEX [UUSERHISPWD] ON gam.[UserHisPwd] " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKSKIP | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
 				cmdBuffer=" CREATE NONCLUSTERED INDEX [UUSERHISPWD] ON gam.[UserHisPwd] ([UserGUID] ,[UserHisPwdDate] DESC) " ;
-				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, (GeneXus.Data.GxErrorHandler)null);
+				RGZ = new GeneXus.Data.ADO.GxCommand(this.dsDefault.Db, cmdBuffer,this.dsDefault, 0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK ;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();

@@ -162,7 +162,7 @@ namespace Jalnora.Security.API
 						// inclusive. An empty collection skips the grants.
 						while ( sdt_defaultUser_idx <= defaultUsers.Count )
 						{
-							defaultUser = ((string)defaultUsers.Item(sdt_defaultUser_idx));
+							defaultUser = defaultUsers.Item(sdt_defaultUser_idx);
 							// Each statement for a user has its own empty catch, so a login or
 							// user that already exists does not stop the later role grants. Any
 							// failure here is silent and is not reflected in ErrCode.
