@@ -21,13 +21,13 @@ namespace Jalnora.Security.API
       /// </summary>
       public  void CreateApplicationLng( )
       {
-         String Gx_sqlca ;
+         String stmt ;
          // The first CREATE is attempted as is. If it throws for any reason, the catch block
          // assumes a same-named object is in the way, clears it, and creates the table again.
          try
          {
-            Gx_sqlca = " CREATE TABLE gam.[ApplicationLng] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppLngId] nchar(3) NOT NULL , [AppNameLng] nchar(254) NOT NULL , [AppDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [AppId], [AppLngId]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[ApplicationLng] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppLngId] nchar(3) NOT NULL , [AppNameLng] nchar(254) NOT NULL , [AppDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [AppId], [AppLngId]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -39,8 +39,8 @@ namespace Jalnora.Security.API
             // table drop succeeds, the view and function drops are never attempted.
             try
             {
-               Gx_sqlca = " DROP TABLE gam.[ApplicationLng] " ;
-               RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+               stmt = " DROP TABLE gam.[ApplicationLng] " ;
+               RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
@@ -49,8 +49,8 @@ namespace Jalnora.Security.API
             {
                try
                {
-                  Gx_sqlca = " DROP VIEW gam.[ApplicationLng] " ;
-                  RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                  stmt = " DROP VIEW gam.[ApplicationLng] " ;
+                  RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
@@ -62,8 +62,8 @@ namespace Jalnora.Security.API
                      // This last drop uses a different error mask from the drops before it, and
                      // its own exception is swallowed. So when nothing named ApplicationLng
                      // exists, the method still goes on to the second CREATE.
-                     Gx_sqlca = " DROP FUNCTION gam.[ApplicationLng] " ;
-                     RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                     stmt = " DROP FUNCTION gam.[ApplicationLng] " ;
+                     RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                      RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
@@ -76,8 +76,8 @@ namespace Jalnora.Security.API
             // This must stay identical to the first CREATE statement. Unlike the first attempt it
             // is not guarded, so if it fails the exception reaches the caller and the step stops.
             // Any data in a table dropped above is not restored.
-            Gx_sqlca = " CREATE TABLE gam.[ApplicationLng] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppLngId] nchar(3) NOT NULL , [AppNameLng] nchar(254) NOT NULL , [AppDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [AppId], [AppLngId]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[ApplicationLng] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppLngId] nchar(3) NOT NULL , [AppNameLng] nchar(254) NOT NULL , [AppDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [AppId], [AppLngId]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -91,14 +91,14 @@ namespace Jalnora.Security.API
       /// </summary>
       public  void CreateAuditory( )
       {
-         String Gx_sqlca ;
+         String stmt ;
          try
          {
             // AudActId is decimal(12), matching the key column of AuditoryAction. The four
             // AudActKey columns, the two GUID columns and the char key are all nullable, so an
             // audit row needs none of them.
-            Gx_sqlca = " CREATE TABLE gam.[Auditory] ([RepId] int NOT NULL , [AudId] int NOT NULL , [AudSesRepId] int NOT NULL , [AudSesToken] nchar(120) NOT NULL , [AudDate] datetime NOT NULL , [AudActId] decimal( 12) NOT NULL , [AudPgmName] nchar(254) NOT NULL , [AudActKey1] decimal( 12) NULL , [AudActKey2] decimal( 12) NULL , [AudActKey3] decimal( 12) NULL , [AudActKey4] decimal( 12) NULL , [AudActPreDet] nvarchar(2048) NULL , [AudActCurDet] nvarchar(2048) NULL , [AudActionKeyGUID1] nchar(40) NULL , [AudActionKeyGUID2] nchar(40) NULL , [AudActionKeyChar1] nchar(254) NULL , PRIMARY KEY([RepId], [AudId]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[Auditory] ([RepId] int NOT NULL , [AudId] int NOT NULL , [AudSesRepId] int NOT NULL , [AudSesToken] nchar(120) NOT NULL , [AudDate] datetime NOT NULL , [AudActId] decimal( 12) NOT NULL , [AudPgmName] nchar(254) NOT NULL , [AudActKey1] decimal( 12) NULL , [AudActKey2] decimal( 12) NULL , [AudActKey3] decimal( 12) NULL , [AudActKey4] decimal( 12) NULL , [AudActPreDet] nvarchar(2048) NULL , [AudActCurDet] nvarchar(2048) NULL , [AudActionKeyGUID1] nchar(40) NULL , [AudActionKeyGUID2] nchar(40) NULL , [AudActionKeyChar1] nchar(254) NULL , PRIMARY KEY([RepId], [AudId]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -109,8 +109,8 @@ namespace Jalnora.Security.API
             // view, else the function. Only the function drop's failure is silently ignored.
             try
             {
-               Gx_sqlca = " DROP TABLE gam.[Auditory] " ;
-               RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+               stmt = " DROP TABLE gam.[Auditory] " ;
+               RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
@@ -119,8 +119,8 @@ namespace Jalnora.Security.API
             {
                try
                {
-                  Gx_sqlca = " DROP VIEW gam.[Auditory] " ;
-                  RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                  stmt = " DROP VIEW gam.[Auditory] " ;
+                  RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
@@ -129,8 +129,8 @@ namespace Jalnora.Security.API
                {
                   try
                   {
-                     Gx_sqlca = " DROP FUNCTION gam.[Auditory] " ;
-                     RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                     stmt = " DROP FUNCTION gam.[Auditory] " ;
+                     RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                      RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
@@ -142,8 +142,8 @@ namespace Jalnora.Security.API
             }
             // This must match the first CREATE. A failure here is not caught and ends the method
             // before the index is built.
-            Gx_sqlca = " CREATE TABLE gam.[Auditory] ([RepId] int NOT NULL , [AudId] int NOT NULL , [AudSesRepId] int NOT NULL , [AudSesToken] nchar(120) NOT NULL , [AudDate] datetime NOT NULL , [AudActId] decimal( 12) NOT NULL , [AudPgmName] nchar(254) NOT NULL , [AudActKey1] decimal( 12) NULL , [AudActKey2] decimal( 12) NULL , [AudActKey3] decimal( 12) NULL , [AudActKey4] decimal( 12) NULL , [AudActPreDet] nvarchar(2048) NULL , [AudActCurDet] nvarchar(2048) NULL , [AudActionKeyGUID1] nchar(40) NULL , [AudActionKeyGUID2] nchar(40) NULL , [AudActionKeyChar1] nchar(254) NULL , PRIMARY KEY([RepId], [AudId]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[Auditory] ([RepId] int NOT NULL , [AudId] int NOT NULL , [AudSesRepId] int NOT NULL , [AudSesToken] nchar(120) NOT NULL , [AudDate] datetime NOT NULL , [AudActId] decimal( 12) NOT NULL , [AudPgmName] nchar(254) NOT NULL , [AudActKey1] decimal( 12) NULL , [AudActKey2] decimal( 12) NULL , [AudActKey3] decimal( 12) NULL , [AudActKey4] decimal( 12) NULL , [AudActPreDet] nvarchar(2048) NULL , [AudActCurDet] nvarchar(2048) NULL , [AudActionKeyGUID1] nchar(40) NULL , [AudActionKeyGUID2] nchar(40) NULL , [AudActionKeyChar1] nchar(254) NULL , PRIMARY KEY([RepId], [AudId]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -152,8 +152,8 @@ namespace Jalnora.Security.API
          // already existed and the CREATE TABLE path succeeded on the first try.
          try
          {
-            Gx_sqlca = " CREATE NONCLUSTERED INDEX [IAUDITORY1] ON gam.[Auditory] ([AudActId] ) " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE NONCLUSTERED INDEX [IAUDITORY1] ON gam.[Auditory] ([AudActId] ) " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -162,15 +162,15 @@ namespace Jalnora.Security.API
          {
             // This DROP INDEX is not inside its own try, unlike the table drops. If it throws
             // under this mask, the index is not recreated and the exception leaves the method.
-            Gx_sqlca = " DROP INDEX [IAUDITORY1] ON gam.[Auditory] " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " DROP INDEX [IAUDITORY1] ON gam.[Auditory] " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             // This must match the first CREATE INDEX text, including the column list, so both
             // paths build the same index.
-            Gx_sqlca = " CREATE NONCLUSTERED INDEX [IAUDITORY1] ON gam.[Auditory] ([AudActId] ) " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE NONCLUSTERED INDEX [IAUDITORY1] ON gam.[Auditory] ([AudActId] ) " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -183,11 +183,11 @@ namespace Jalnora.Security.API
       /// </summary>
       public  void CreateAuditoryAction( )
       {
-         String Gx_sqlca ;
+         String stmt ;
          try
          {
-            Gx_sqlca = " CREATE TABLE gam.[AuditoryAction] ([AudActId] decimal( 12) NOT NULL , [AudActDsc] nchar(254) NOT NULL , PRIMARY KEY([AudActId]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[AuditoryAction] ([AudActId] decimal( 12) NOT NULL , [AudActDsc] nchar(254) NOT NULL , PRIMARY KEY([AudActId]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -196,8 +196,8 @@ namespace Jalnora.Security.API
          {
             try
             {
-               Gx_sqlca = " DROP TABLE gam.[AuditoryAction] " ;
-               RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+               stmt = " DROP TABLE gam.[AuditoryAction] " ;
+               RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
@@ -206,8 +206,8 @@ namespace Jalnora.Security.API
             {
                try
                {
-                  Gx_sqlca = " DROP VIEW gam.[AuditoryAction] " ;
-                  RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                  stmt = " DROP VIEW gam.[AuditoryAction] " ;
+                  RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
@@ -216,8 +216,8 @@ namespace Jalnora.Security.API
                {
                   try
                   {
-                     Gx_sqlca = " DROP FUNCTION gam.[AuditoryAction] " ;
-                     RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                     stmt = " DROP FUNCTION gam.[AuditoryAction] " ;
+                     RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                      RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
@@ -229,8 +229,8 @@ namespace Jalnora.Security.API
             }
             // This is the unguarded retry of the same statement. It must stay in step with the
             // first CREATE.
-            Gx_sqlca = " CREATE TABLE gam.[AuditoryAction] ([AudActId] decimal( 12) NOT NULL , [AudActDsc] nchar(254) NOT NULL , PRIMARY KEY([AudActId]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[AuditoryAction] ([AudActId] decimal( 12) NOT NULL , [AudActDsc] nchar(254) NOT NULL , PRIMARY KEY([AudActId]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -244,11 +244,11 @@ namespace Jalnora.Security.API
       /// </summary>
       public  void CreateAppMenuProp( )
       {
-         String Gx_sqlca ;
+         String stmt ;
          try
          {
-            Gx_sqlca = " CREATE TABLE gam.[AppMenuProp] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppMnuId] decimal( 12) NOT NULL , [AppMnuPropId] nchar(60) NOT NULL , [AppMnuPropToken] nchar(40) NOT NULL , [APPMnuPropValue] nvarchar(2048) NULL , PRIMARY KEY([RepId], [AppId], [AppMnuId], [AppMnuPropId], [AppMnuPropToken]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[AppMenuProp] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppMnuId] decimal( 12) NOT NULL , [AppMnuPropId] nchar(60) NOT NULL , [AppMnuPropToken] nchar(40) NOT NULL , [APPMnuPropValue] nvarchar(2048) NULL , PRIMARY KEY([RepId], [AppId], [AppMnuId], [AppMnuPropId], [AppMnuPropToken]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -257,8 +257,8 @@ namespace Jalnora.Security.API
          {
             try
             {
-               Gx_sqlca = " DROP TABLE gam.[AppMenuProp] " ;
-               RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+               stmt = " DROP TABLE gam.[AppMenuProp] " ;
+               RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
@@ -267,8 +267,8 @@ namespace Jalnora.Security.API
             {
                try
                {
-                  Gx_sqlca = " DROP VIEW gam.[AppMenuProp] " ;
-                  RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                  stmt = " DROP VIEW gam.[AppMenuProp] " ;
+                  RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
@@ -277,8 +277,8 @@ namespace Jalnora.Security.API
                {
                   try
                   {
-                     Gx_sqlca = " DROP FUNCTION gam.[AppMenuProp] " ;
-                     RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                     stmt = " DROP FUNCTION gam.[AppMenuProp] " ;
+                     RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                      RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
@@ -288,8 +288,8 @@ namespace Jalnora.Security.API
                   }
                }
             }
-            Gx_sqlca = " CREATE TABLE gam.[AppMenuProp] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppMnuId] decimal( 12) NOT NULL , [AppMnuPropId] nchar(60) NOT NULL , [AppMnuPropToken] nchar(40) NOT NULL , [APPMnuPropValue] nvarchar(2048) NULL , PRIMARY KEY([RepId], [AppId], [AppMnuId], [AppMnuPropId], [AppMnuPropToken]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[AppMenuProp] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppMnuId] decimal( 12) NOT NULL , [AppMnuPropId] nchar(60) NOT NULL , [AppMnuPropToken] nchar(40) NOT NULL , [APPMnuPropValue] nvarchar(2048) NULL , PRIMARY KEY([RepId], [AppId], [AppMnuId], [AppMnuPropId], [AppMnuPropToken]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -303,11 +303,11 @@ namespace Jalnora.Security.API
       /// </summary>
       public  void CreateAppEnvironment( )
       {
-         String Gx_sqlca ;
+         String stmt ;
          try
          {
-            Gx_sqlca = " CREATE TABLE gam.[AppEnvironment] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppEnvId] decimal( 12) NOT NULL , [AppEnvGUID] nchar(40) NOT NULL , [AppEnvSrvHost] nchar(120) NOT NULL , [AppEnvSrvPort] int NULL , [AppEnvSrvVirDir] nchar(120) NULL , [AppEnvSrvHttps] BIT NOT NULL , [AppEnvSrvPgmPac] nchar(254) NULL , [AppEnvSrvPgmExt] nchar(60) NULL , [AppEnvOrder] int NOT NULL , [AppEnvName] nchar(120) NULL , [AppEnvCreDate] datetime NULL , [AppEnvCreUser] nvarchar(250) NULL , [AppEnvUpdDate] datetime NULL , [AppEnvUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [AppId], [AppEnvId]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[AppEnvironment] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppEnvId] decimal( 12) NOT NULL , [AppEnvGUID] nchar(40) NOT NULL , [AppEnvSrvHost] nchar(120) NOT NULL , [AppEnvSrvPort] int NULL , [AppEnvSrvVirDir] nchar(120) NULL , [AppEnvSrvHttps] BIT NOT NULL , [AppEnvSrvPgmPac] nchar(254) NULL , [AppEnvSrvPgmExt] nchar(60) NULL , [AppEnvOrder] int NOT NULL , [AppEnvName] nchar(120) NULL , [AppEnvCreDate] datetime NULL , [AppEnvCreUser] nvarchar(250) NULL , [AppEnvUpdDate] datetime NULL , [AppEnvUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [AppId], [AppEnvId]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -316,8 +316,8 @@ namespace Jalnora.Security.API
          {
             try
             {
-               Gx_sqlca = " DROP TABLE gam.[AppEnvironment] " ;
-               RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+               stmt = " DROP TABLE gam.[AppEnvironment] " ;
+               RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
@@ -326,8 +326,8 @@ namespace Jalnora.Security.API
             {
                try
                {
-                  Gx_sqlca = " DROP VIEW gam.[AppEnvironment] " ;
-                  RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                  stmt = " DROP VIEW gam.[AppEnvironment] " ;
+                  RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
@@ -336,8 +336,8 @@ namespace Jalnora.Security.API
                {
                   try
                   {
-                     Gx_sqlca = " DROP FUNCTION gam.[AppEnvironment] " ;
-                     RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                     stmt = " DROP FUNCTION gam.[AppEnvironment] " ;
+                     RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                      RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
@@ -347,8 +347,8 @@ namespace Jalnora.Security.API
                   }
                }
             }
-            Gx_sqlca = " CREATE TABLE gam.[AppEnvironment] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppEnvId] decimal( 12) NOT NULL , [AppEnvGUID] nchar(40) NOT NULL , [AppEnvSrvHost] nchar(120) NOT NULL , [AppEnvSrvPort] int NULL , [AppEnvSrvVirDir] nchar(120) NULL , [AppEnvSrvHttps] BIT NOT NULL , [AppEnvSrvPgmPac] nchar(254) NULL , [AppEnvSrvPgmExt] nchar(60) NULL , [AppEnvOrder] int NOT NULL , [AppEnvName] nchar(120) NULL , [AppEnvCreDate] datetime NULL , [AppEnvCreUser] nvarchar(250) NULL , [AppEnvUpdDate] datetime NULL , [AppEnvUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [AppId], [AppEnvId]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[AppEnvironment] ([RepId] int NOT NULL , [AppId] decimal( 12) NOT NULL , [AppEnvId] decimal( 12) NOT NULL , [AppEnvGUID] nchar(40) NOT NULL , [AppEnvSrvHost] nchar(120) NOT NULL , [AppEnvSrvPort] int NULL , [AppEnvSrvVirDir] nchar(120) NULL , [AppEnvSrvHttps] BIT NOT NULL , [AppEnvSrvPgmPac] nchar(254) NULL , [AppEnvSrvPgmExt] nchar(60) NULL , [AppEnvOrder] int NOT NULL , [AppEnvName] nchar(120) NULL , [AppEnvCreDate] datetime NULL , [AppEnvCreUser] nvarchar(250) NULL , [AppEnvUpdDate] datetime NULL , [AppEnvUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [AppId], [AppEnvId]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -362,11 +362,11 @@ namespace Jalnora.Security.API
       /// </summary>
       public  void CreateSessionHistoryLogAtt( )
       {
-         String Gx_sqlca ;
+         String stmt ;
          try
          {
-            Gx_sqlca = " CREATE TABLE gam.[SessionHistoryLogAtt] ([RepId] int NOT NULL , [SesHisToken] nchar(120) NOT NULL , [SesHisAttUserLog] nvarchar(250) NOT NULL , [SesHisAttQtyLog] smallint NOT NULL , PRIMARY KEY([RepId], [SesHisToken], [SesHisAttUserLog]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[SessionHistoryLogAtt] ([RepId] int NOT NULL , [SesHisToken] nchar(120) NOT NULL , [SesHisAttUserLog] nvarchar(250) NOT NULL , [SesHisAttQtyLog] smallint NOT NULL , PRIMARY KEY([RepId], [SesHisToken], [SesHisAttUserLog]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -375,8 +375,8 @@ namespace Jalnora.Security.API
          {
             try
             {
-               Gx_sqlca = " DROP TABLE gam.[SessionHistoryLogAtt] " ;
-               RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+               stmt = " DROP TABLE gam.[SessionHistoryLogAtt] " ;
+               RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
@@ -385,8 +385,8 @@ namespace Jalnora.Security.API
             {
                try
                {
-                  Gx_sqlca = " DROP VIEW gam.[SessionHistoryLogAtt] " ;
-                  RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                  stmt = " DROP VIEW gam.[SessionHistoryLogAtt] " ;
+                  RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
@@ -395,8 +395,8 @@ namespace Jalnora.Security.API
                {
                   try
                   {
-                     Gx_sqlca = " DROP FUNCTION gam.[SessionHistoryLogAtt] " ;
-                     RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                     stmt = " DROP FUNCTION gam.[SessionHistoryLogAtt] " ;
+                     RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                      RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
@@ -406,8 +406,8 @@ namespace Jalnora.Security.API
                   }
                }
             }
-            Gx_sqlca = " CREATE TABLE gam.[SessionHistoryLogAtt] ([RepId] int NOT NULL , [SesHisToken] nchar(120) NOT NULL , [SesHisAttUserLog] nvarchar(250) NOT NULL , [SesHisAttQtyLog] smallint NOT NULL , PRIMARY KEY([RepId], [SesHisToken], [SesHisAttUserLog]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[SessionHistoryLogAtt] ([RepId] int NOT NULL , [SesHisToken] nchar(120) NOT NULL , [SesHisAttUserLog] nvarchar(250) NOT NULL , [SesHisAttQtyLog] smallint NOT NULL , PRIMARY KEY([RepId], [SesHisToken], [SesHisAttUserLog]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -421,11 +421,11 @@ namespace Jalnora.Security.API
       /// </summary>
       public  void CreateSessionHistory( )
       {
-         String Gx_sqlca ;
+         String stmt ;
          try
          {
-            Gx_sqlca = " CREATE TABLE gam.[SessionHistory] ([RepId] int NOT NULL , [SesHisToken] nchar(120) NOT NULL , [SesHisLogin] nvarchar(250) NOT NULL , [SesHisDate] datetime NOT NULL , [SesHisSts] nchar(1) NOT NULL , [SesHisType] smallint NOT NULL , [SesHisURL] nvarchar(2048) NOT NULL , [SesHisIPAdd] nchar(60) NOT NULL , [BrwId] smallint NULL , [OpeSysId] smallint NULL , [SesHisLastAcc] datetime NOT NULL , [SesHisLastURL] nvarchar(2048) NOT NULL , [SesHisTimeOut] smallint NOT NULL , [SesHisExtToken] nchar(120) NOT NULL , [SesHisLogAtt] int NOT NULL , [SesHisLogDate] datetime NOT NULL , [SesHisSharedData] NVARCHAR(MAX) NOT NULL , [SesHisEndDate] datetime NOT NULL , [UserGUID] nchar(40) NOT NULL , [SesHisExtToken2] nvarchar(1024) NULL , [SesHisAppId] decimal( 12) NULL , [SesHisRefreshToken] nchar(40) NULL , [SesHisDeviceId] nchar(40) NULL , [SesHisAppTokenExp] datetime NULL , [SesHisOauthTokenMaxRenew] smallint NULL , [SesHisOauthTokenExpires] int NULL , [SesHisOauthScope] nvarchar(2048) NULL , [SesHisExtToken3] NVARCHAR(MAX) NULL , [SesHisExtTokenExpires] datetime NULL , [SesHisExtTokenRefresh] nvarchar(2000) NULL , [SesHisAutTypeName] nchar(60) NULL , [SesHisJson] NVARCHAR(MAX) NULL , [SesHisIdToken] nvarchar(4000) NULL , [SesHisEndedByOtherLogin] BIT NULL , PRIMARY KEY([RepId], [SesHisToken]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[SessionHistory] ([RepId] int NOT NULL , [SesHisToken] nchar(120) NOT NULL , [SesHisLogin] nvarchar(250) NOT NULL , [SesHisDate] datetime NOT NULL , [SesHisSts] nchar(1) NOT NULL , [SesHisType] smallint NOT NULL , [SesHisURL] nvarchar(2048) NOT NULL , [SesHisIPAdd] nchar(60) NOT NULL , [BrwId] smallint NULL , [OpeSysId] smallint NULL , [SesHisLastAcc] datetime NOT NULL , [SesHisLastURL] nvarchar(2048) NOT NULL , [SesHisTimeOut] smallint NOT NULL , [SesHisExtToken] nchar(120) NOT NULL , [SesHisLogAtt] int NOT NULL , [SesHisLogDate] datetime NOT NULL , [SesHisSharedData] NVARCHAR(MAX) NOT NULL , [SesHisEndDate] datetime NOT NULL , [UserGUID] nchar(40) NOT NULL , [SesHisExtToken2] nvarchar(1024) NULL , [SesHisAppId] decimal( 12) NULL , [SesHisRefreshToken] nchar(40) NULL , [SesHisDeviceId] nchar(40) NULL , [SesHisAppTokenExp] datetime NULL , [SesHisOauthTokenMaxRenew] smallint NULL , [SesHisOauthTokenExpires] int NULL , [SesHisOauthScope] nvarchar(2048) NULL , [SesHisExtToken3] NVARCHAR(MAX) NULL , [SesHisExtTokenExpires] datetime NULL , [SesHisExtTokenRefresh] nvarchar(2000) NULL , [SesHisAutTypeName] nchar(60) NULL , [SesHisJson] NVARCHAR(MAX) NULL , [SesHisIdToken] nvarchar(4000) NULL , [SesHisEndedByOtherLogin] BIT NULL , PRIMARY KEY([RepId], [SesHisToken]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -434,8 +434,8 @@ namespace Jalnora.Security.API
          {
             try
             {
-               Gx_sqlca = " DROP TABLE gam.[SessionHistory] " ;
-               RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+               stmt = " DROP TABLE gam.[SessionHistory] " ;
+               RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                RGZ.ExecuteStmt();
                RGZ.Drop();
@@ -444,8 +444,8 @@ namespace Jalnora.Security.API
             {
                try
                {
-                  Gx_sqlca = " DROP VIEW gam.[SessionHistory] " ;
-                  RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                  stmt = " DROP VIEW gam.[SessionHistory] " ;
+                  RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                   RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
                   RGZ.ExecuteStmt();
                   RGZ.Drop();
@@ -454,8 +454,8 @@ namespace Jalnora.Security.API
                {
                   try
                   {
-                     Gx_sqlca = " DROP FUNCTION gam.[SessionHistory] " ;
-                     RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+                     stmt = " DROP FUNCTION gam.[SessionHistory] " ;
+                     RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
                      RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
                      RGZ.ExecuteStmt();
                      RGZ.Drop();
@@ -468,8 +468,8 @@ namespace Jalnora.Security.API
             // This must match the first CREATE column for column. The index statements that follow
             // refer to OpeSysId, BrwId, UserGUID and RepId, so removing any of those columns would
             // break them.
-            Gx_sqlca = " CREATE TABLE gam.[SessionHistory] ([RepId] int NOT NULL , [SesHisToken] nchar(120) NOT NULL , [SesHisLogin] nvarchar(250) NOT NULL , [SesHisDate] datetime NOT NULL , [SesHisSts] nchar(1) NOT NULL , [SesHisType] smallint NOT NULL , [SesHisURL] nvarchar(2048) NOT NULL , [SesHisIPAdd] nchar(60) NOT NULL , [BrwId] smallint NULL , [OpeSysId] smallint NULL , [SesHisLastAcc] datetime NOT NULL , [SesHisLastURL] nvarchar(2048) NOT NULL , [SesHisTimeOut] smallint NOT NULL , [SesHisExtToken] nchar(120) NOT NULL , [SesHisLogAtt] int NOT NULL , [SesHisLogDate] datetime NOT NULL , [SesHisSharedData] NVARCHAR(MAX) NOT NULL , [SesHisEndDate] datetime NOT NULL , [UserGUID] nchar(40) NOT NULL , [SesHisExtToken2] nvarchar(1024) NULL , [SesHisAppId] decimal( 12) NULL , [SesHisRefreshToken] nchar(40) NULL , [SesHisDeviceId] nchar(40) NULL , [SesHisAppTokenExp] datetime NULL , [SesHisOauthTokenMaxRenew] smallint NULL , [SesHisOauthTokenExpires] int NULL , [SesHisOauthScope] nvarchar(2048) NULL , [SesHisExtToken3] NVARCHAR(MAX) NULL , [SesHisExtTokenExpires] datetime NULL , [SesHisExtTokenRefresh] nvarchar(2000) NULL , [SesHisAutTypeName] nchar(60) NULL , [SesHisJson] NVARCHAR(MAX) NULL , [SesHisIdToken] nvarchar(4000) NULL , [SesHisEndedByOtherLogin] BIT NULL , PRIMARY KEY([RepId], [SesHisToken]))  " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE TABLE gam.[SessionHistory] ([RepId] int NOT NULL , [SesHisToken] nchar(120) NOT NULL , [SesHisLogin] nvarchar(250) NOT NULL , [SesHisDate] datetime NOT NULL , [SesHisSts] nchar(1) NOT NULL , [SesHisType] smallint NOT NULL , [SesHisURL] nvarchar(2048) NOT NULL , [SesHisIPAdd] nchar(60) NOT NULL , [BrwId] smallint NULL , [OpeSysId] smallint NULL , [SesHisLastAcc] datetime NOT NULL , [SesHisLastURL] nvarchar(2048) NOT NULL , [SesHisTimeOut] smallint NOT NULL , [SesHisExtToken] nchar(120) NOT NULL , [SesHisLogAtt] int NOT NULL , [SesHisLogDate] datetime NOT NULL , [SesHisSharedData] NVARCHAR(MAX) NOT NULL , [SesHisEndDate] datetime NOT NULL , [UserGUID] nchar(40) NOT NULL , [SesHisExtToken2] nvarchar(1024) NULL , [SesHisAppId] decimal( 12) NULL , [SesHisRefreshToken] nchar(40) NULL , [SesHisDeviceId] nchar(40) NULL , [SesHisAppTokenExp] datetime NULL , [SesHisOauthTokenMaxRenew] smallint NULL , [SesHisOauthTokenExpires] int NULL , [SesHisOauthScope] nvarchar(2048) NULL , [SesHisExtToken3] NVARCHAR(MAX) NULL , [SesHisExtTokenExpires] datetime NULL , [SesHisExtTokenRefresh] nvarchar(2000) NULL , [SesHisAutTypeName] nchar(60) NULL , [SesHisJson] NVARCHAR(MAX) NULL , [SesHisIdToken] nvarchar(4000) NULL , [SesHisEndedByOtherLogin] BIT NULL , PRIMARY KEY([RepId], [SesHisToken]))  " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -478,8 +478,8 @@ namespace Jalnora.Security.API
          // after it are not built.
          try
          {
-            Gx_sqlca = " CREATE NONCLUSTERED INDEX [ISESHISTORYOS] ON gam.[SessionHistory] ([OpeSysId] ) " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE NONCLUSTERED INDEX [ISESHISTORYOS] ON gam.[SessionHistory] ([OpeSysId] ) " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -488,34 +488,34 @@ namespace Jalnora.Security.API
          {
             // This drop is unguarded, like the one on Auditory. Its failure prevents the recreate
             // and ends the method.
-            Gx_sqlca = " DROP INDEX [ISESHISTORYOS] ON gam.[SessionHistory] " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " DROP INDEX [ISESHISTORYOS] ON gam.[SessionHistory] " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
-            Gx_sqlca = " CREATE NONCLUSTERED INDEX [ISESHISTORYOS] ON gam.[SessionHistory] ([OpeSysId] ) " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE NONCLUSTERED INDEX [ISESHISTORYOS] ON gam.[SessionHistory] ([OpeSysId] ) " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
          try
          {
-            Gx_sqlca = " CREATE NONCLUSTERED INDEX [ISESHISTORYBRW] ON gam.[SessionHistory] ([BrwId] ) " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE NONCLUSTERED INDEX [ISESHISTORYBRW] ON gam.[SessionHistory] ([BrwId] ) " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
          }
          catch ( Exception e )
          {
-            Gx_sqlca = " DROP INDEX [ISESHISTORYBRW] ON gam.[SessionHistory] " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " DROP INDEX [ISESHISTORYBRW] ON gam.[SessionHistory] " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
-            Gx_sqlca = " CREATE NONCLUSTERED INDEX [ISESHISTORYBRW] ON gam.[SessionHistory] ([BrwId] ) " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE NONCLUSTERED INDEX [ISESHISTORYBRW] ON gam.[SessionHistory] ([BrwId] ) " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -524,8 +524,8 @@ namespace Jalnora.Security.API
          {
             // This is a composite index with UserGUID first, then RepId. Column order matters for
             // lookups that filter on UserGUID alone. Keep both CREATE copies in the same order.
-            Gx_sqlca = " CREATE NONCLUSTERED INDEX [ISESHISUSER] ON gam.[SessionHistory] ([UserGUID] ,[RepId] ) " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE NONCLUSTERED INDEX [ISESHISUSER] ON gam.[SessionHistory] ([UserGUID] ,[RepId] ) " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
@@ -534,14 +534,14 @@ namespace Jalnora.Security.API
          {
             // This drops only the index, never the table, so the session rows already stored are
             // kept.
-            Gx_sqlca = " DROP INDEX [ISESHISUSER] ON gam.[SessionHistory] " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " DROP INDEX [ISESHISUSER] ON gam.[SessionHistory] " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();
             // Retry of ISESHISUSER. It must stay identical to the first attempt.
-            Gx_sqlca = " CREATE NONCLUSTERED INDEX [ISESHISUSER] ON gam.[SessionHistory] ([UserGUID] ,[RepId] ) " ;
-            RGZ = new GxCommand(dsDefault.Db, Gx_sqlca, dsDefault, 0, true, false, null);
+            stmt = " CREATE NONCLUSTERED INDEX [ISESHISUSER] ON gam.[SessionHistory] ([UserGUID] ,[RepId] ) " ;
+            RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
             RGZ.ExecuteStmt();
             RGZ.Drop();

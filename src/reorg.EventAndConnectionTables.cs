@@ -17,14 +17,14 @@ namespace Jalnora.Security.API
 		/// </summary>
 		public void CreateEventSuscription()
 		{
-			String existStructure = "";
+			String stmt = "";
 			try
 			{
 				// This statement is repeated word for word in the retry below. If the columns or
 				// the key change, both copies must change together, or a first run and a rerun
 				// will leave different tables.
-				existStructure =  " CREATE TABLE gam.[EventSuscription] ([RepId] int NOT NULL , [EveSusId] nchar(40) NOT NULL , [EveSusDsc] nchar(254) NOT NULL , [EveSusStatus] nchar(1) NOT NULL , [EveSusEntity] nchar(60) NOT NULL , [EveSusAction] nchar(20) NOT NULL , [EveSusClassName] nchar(60) NOT NULL , [EveSusCreDate] datetime NULL , [EveSusCreUser] nvarchar(250) NULL , [EveSusUpdDate] datetime NULL , [EveSusUpdUser] nvarchar(250) NULL , [EveSusFileName] nchar(254) NOT NULL , [EveSusMethodName] nchar(60) NOT NULL , PRIMARY KEY([RepId], [EveSusId]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[EventSuscription] ([RepId] int NOT NULL , [EveSusId] nchar(40) NOT NULL , [EveSusDsc] nchar(254) NOT NULL , [EveSusStatus] nchar(1) NOT NULL , [EveSusEntity] nchar(60) NOT NULL , [EveSusAction] nchar(20) NOT NULL , [EveSusClassName] nchar(60) NOT NULL , [EveSusCreDate] datetime NULL , [EveSusCreUser] nvarchar(250) NULL , [EveSusUpdDate] datetime NULL , [EveSusUpdUser] nvarchar(250) NULL , [EveSusFileName] nchar(254) NOT NULL , [EveSusMethodName] nchar(60) NOT NULL , PRIMARY KEY([RepId], [EveSusId]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -35,8 +35,8 @@ namespace Jalnora.Security.API
 				// its rows, so any data under this name is lost and the retry starts empty.
 				try
 				{
-					existStructure =  " DROP TABLE gam.[EventSuscription] ";
-					RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+					stmt =  " DROP TABLE gam.[EventSuscription] ";
+					RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -48,8 +48,8 @@ namespace Jalnora.Security.API
 					// name.
 					try
 					{
-						existStructure =  " DROP VIEW gam.[EventSuscription] ";
-						RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+						stmt =  " DROP VIEW gam.[EventSuscription] ";
+						RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -61,8 +61,8 @@ namespace Jalnora.Security.API
 						// throw to the caller.
 						try
 						{
-							existStructure =  " DROP FUNCTION gam.[EventSuscription] ";
-							RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+							stmt =  " DROP FUNCTION gam.[EventSuscription] ";
+							RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -74,8 +74,8 @@ namespace Jalnora.Security.API
 				}
 				// Unlike the first attempt, this CREATE has no catch. A second failure stops the
 				// method before the index step.
-				existStructure =  " CREATE TABLE gam.[EventSuscription] ([RepId] int NOT NULL , [EveSusId] nchar(40) NOT NULL , [EveSusDsc] nchar(254) NOT NULL , [EveSusStatus] nchar(1) NOT NULL , [EveSusEntity] nchar(60) NOT NULL , [EveSusAction] nchar(20) NOT NULL , [EveSusClassName] nchar(60) NOT NULL , [EveSusCreDate] datetime NULL , [EveSusCreUser] nvarchar(250) NULL , [EveSusUpdDate] datetime NULL , [EveSusUpdUser] nvarchar(250) NULL , [EveSusFileName] nchar(254) NOT NULL , [EveSusMethodName] nchar(60) NOT NULL , PRIMARY KEY([RepId], [EveSusId]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[EventSuscription] ([RepId] int NOT NULL , [EveSusId] nchar(40) NOT NULL , [EveSusDsc] nchar(254) NOT NULL , [EveSusStatus] nchar(1) NOT NULL , [EveSusEntity] nchar(60) NOT NULL , [EveSusAction] nchar(20) NOT NULL , [EveSusClassName] nchar(60) NOT NULL , [EveSusCreDate] datetime NULL , [EveSusCreUser] nvarchar(250) NULL , [EveSusUpdDate] datetime NULL , [EveSusUpdUser] nvarchar(250) NULL , [EveSusFileName] nchar(254) NOT NULL , [EveSusMethodName] nchar(60) NOT NULL , PRIMARY KEY([RepId], [EveSusId]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -87,8 +87,8 @@ namespace Jalnora.Security.API
 				// The index leads with RepId, then EveSusEntity and EveSusStatus, so lookups
 				// within one repository by entity and status can use it. EveSusDsc is nchar(254),
 				// which alone adds 508 bytes to each index entry.
-				existStructure =  " CREATE NONCLUSTERED INDEX [UEVENTSUSCRIPTION] ON gam.[EventSuscription] ([RepId] ,[EveSusEntity] ,[EveSusStatus] ,[EveSusDsc] ) ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE NONCLUSTERED INDEX [UEVENTSUSCRIPTION] ON gam.[EventSuscription] ([RepId] ,[EveSusEntity] ,[EveSusStatus] ,[EveSusDsc] ) ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -97,13 +97,13 @@ namespace Jalnora.Security.API
 			{
 				// Neither this drop nor the recreate has a catch. If the index cannot be dropped,
 				// the exception goes to the caller and the index is not rebuilt.
-				existStructure =  " DROP INDEX [UEVENTSUSCRIPTION] ON gam.[EventSuscription] ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " DROP INDEX [UEVENTSUSCRIPTION] ON gam.[EventSuscription] ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
-				existStructure =  " CREATE NONCLUSTERED INDEX [UEVENTSUSCRIPTION] ON gam.[EventSuscription] ([RepId] ,[EveSusEntity] ,[EveSusStatus] ,[EveSusDsc] ) ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE NONCLUSTERED INDEX [UEVENTSUSCRIPTION] ON gam.[EventSuscription] ([RepId] ,[EveSusEntity] ,[EveSusStatus] ,[EveSusDsc] ) ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -116,13 +116,13 @@ namespace Jalnora.Security.API
 		/// </summary>
 		public void CreateUserMemRoleProp()
 		{
-			String existStructure = "";
+			String stmt = "";
 			try
 			{
 				// The key has five columns ending with the property id and its token, so one role
 				// can hold one row for each distinct id and token pair.
-				existStructure =  " CREATE TABLE gam.[UserMemRoleProp] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemRoleRoleId] decimal( 12) NOT NULL , [UserMemRolePropId] nchar(60) NOT NULL , [UserMemRolePropToken] nchar(40) NOT NULL , [UserMemRolePropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemRoleRoleId], [UserMemRolePropId], [UserMemRolePropToken]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[UserMemRoleProp] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemRoleRoleId] decimal( 12) NOT NULL , [UserMemRolePropId] nchar(60) NOT NULL , [UserMemRolePropToken] nchar(40) NOT NULL , [UserMemRolePropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemRoleRoleId], [UserMemRolePropId], [UserMemRolePropToken]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -131,8 +131,8 @@ namespace Jalnora.Security.API
 			{
 				try
 				{
-					existStructure =  " DROP TABLE gam.[UserMemRoleProp] ";
-					RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+					stmt =  " DROP TABLE gam.[UserMemRoleProp] ";
+					RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -141,8 +141,8 @@ namespace Jalnora.Security.API
 				{
 					try
 					{
-						existStructure =  " DROP VIEW gam.[UserMemRoleProp] ";
-						RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+						stmt =  " DROP VIEW gam.[UserMemRoleProp] ";
+						RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -151,8 +151,8 @@ namespace Jalnora.Security.API
 					{
 						try
 						{
-							existStructure =  " DROP FUNCTION gam.[UserMemRoleProp] ";
-							RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+							stmt =  " DROP FUNCTION gam.[UserMemRoleProp] ";
+							RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -163,8 +163,8 @@ namespace Jalnora.Security.API
 					}
 				}
 				// This must stay identical to the first CREATE in this method.
-				existStructure =  " CREATE TABLE gam.[UserMemRoleProp] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemRoleRoleId] decimal( 12) NOT NULL , [UserMemRolePropId] nchar(60) NOT NULL , [UserMemRolePropToken] nchar(40) NOT NULL , [UserMemRolePropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemRoleRoleId], [UserMemRolePropId], [UserMemRolePropToken]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[UserMemRoleProp] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemRoleRoleId] decimal( 12) NOT NULL , [UserMemRolePropId] nchar(60) NOT NULL , [UserMemRolePropToken] nchar(40) NOT NULL , [UserMemRolePropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemRoleRoleId], [UserMemRolePropId], [UserMemRolePropToken]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -178,11 +178,11 @@ namespace Jalnora.Security.API
 		/// </summary>
 		public void CreateUserMemAppRoleProp()
 		{
-			String existStructure = "";
+			String stmt = "";
 			try
 			{
-				existStructure =  " CREATE TABLE gam.[UserMemAppRoleProp] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemAppRoleAppId] decimal( 12) NOT NULL , [UserMemAppRoleRoleId] decimal( 12) NOT NULL , [UserMemAppRolePropId] nchar(60) NOT NULL , [UserMemAppRolePropToken] nchar(40) NOT NULL , [UserMemAppRolePropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemAppRoleAppId], [UserMemAppRoleRoleId], [UserMemAppRolePropId], [UserMemAppRolePropToken]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[UserMemAppRoleProp] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemAppRoleAppId] decimal( 12) NOT NULL , [UserMemAppRoleRoleId] decimal( 12) NOT NULL , [UserMemAppRolePropId] nchar(60) NOT NULL , [UserMemAppRolePropToken] nchar(40) NOT NULL , [UserMemAppRolePropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemAppRoleAppId], [UserMemAppRoleRoleId], [UserMemAppRolePropId], [UserMemAppRolePropToken]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -191,8 +191,8 @@ namespace Jalnora.Security.API
 			{
 				try
 				{
-					existStructure =  " DROP TABLE gam.[UserMemAppRoleProp] ";
-					RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+					stmt =  " DROP TABLE gam.[UserMemAppRoleProp] ";
+					RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -201,8 +201,8 @@ namespace Jalnora.Security.API
 				{
 					try
 					{
-						existStructure =  " DROP VIEW gam.[UserMemAppRoleProp] ";
-						RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+						stmt =  " DROP VIEW gam.[UserMemAppRoleProp] ";
+						RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -211,8 +211,8 @@ namespace Jalnora.Security.API
 					{
 						try
 						{
-							existStructure =  " DROP FUNCTION gam.[UserMemAppRoleProp] ";
-							RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+							stmt =  " DROP FUNCTION gam.[UserMemAppRoleProp] ";
+							RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -223,8 +223,8 @@ namespace Jalnora.Security.API
 					}
 				}
 				// This must stay identical to the first CREATE in this method.
-				existStructure =  " CREATE TABLE gam.[UserMemAppRoleProp] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemAppRoleAppId] decimal( 12) NOT NULL , [UserMemAppRoleRoleId] decimal( 12) NOT NULL , [UserMemAppRolePropId] nchar(60) NOT NULL , [UserMemAppRolePropToken] nchar(40) NOT NULL , [UserMemAppRolePropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemAppRoleAppId], [UserMemAppRoleRoleId], [UserMemAppRolePropId], [UserMemAppRolePropToken]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[UserMemAppRoleProp] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemAppRoleAppId] decimal( 12) NOT NULL , [UserMemAppRoleRoleId] decimal( 12) NOT NULL , [UserMemAppRolePropId] nchar(60) NOT NULL , [UserMemAppRolePropToken] nchar(40) NOT NULL , [UserMemAppRolePropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemAppRoleAppId], [UserMemAppRoleRoleId], [UserMemAppRolePropId], [UserMemAppRolePropToken]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -238,11 +238,11 @@ namespace Jalnora.Security.API
 		/// </summary>
 		public void CreateSecurityPolicyProp()
 		{
-			String existStructure = "";
+			String stmt = "";
 			try
 			{
-				existStructure =  " CREATE TABLE gam.[SecurityPolicyProp] ([RepId] int NOT NULL , [SecPolId] int NOT NULL , [SecPolPropId] nchar(60) NOT NULL , [SecPolPropToken] nchar(40) NOT NULL , [SecPolPropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([RepId], [SecPolId], [SecPolPropId], [SecPolPropToken]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[SecurityPolicyProp] ([RepId] int NOT NULL , [SecPolId] int NOT NULL , [SecPolPropId] nchar(60) NOT NULL , [SecPolPropToken] nchar(40) NOT NULL , [SecPolPropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([RepId], [SecPolId], [SecPolPropId], [SecPolPropToken]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -251,8 +251,8 @@ namespace Jalnora.Security.API
 			{
 				try
 				{
-					existStructure =  " DROP TABLE gam.[SecurityPolicyProp] ";
-					RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+					stmt =  " DROP TABLE gam.[SecurityPolicyProp] ";
+					RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -261,8 +261,8 @@ namespace Jalnora.Security.API
 				{
 					try
 					{
-						existStructure =  " DROP VIEW gam.[SecurityPolicyProp] ";
-						RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+						stmt =  " DROP VIEW gam.[SecurityPolicyProp] ";
+						RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -271,8 +271,8 @@ namespace Jalnora.Security.API
 					{
 						try
 						{
-							existStructure =  " DROP FUNCTION gam.[SecurityPolicyProp] ";
-							RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+							stmt =  " DROP FUNCTION gam.[SecurityPolicyProp] ";
+							RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -283,8 +283,8 @@ namespace Jalnora.Security.API
 					}
 				}
 				// This must stay identical to the first CREATE in this method.
-				existStructure =  " CREATE TABLE gam.[SecurityPolicyProp] ([RepId] int NOT NULL , [SecPolId] int NOT NULL , [SecPolPropId] nchar(60) NOT NULL , [SecPolPropToken] nchar(40) NOT NULL , [SecPolPropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([RepId], [SecPolId], [SecPolPropId], [SecPolPropToken]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[SecurityPolicyProp] ([RepId] int NOT NULL , [SecPolId] int NOT NULL , [SecPolPropId] nchar(60) NOT NULL , [SecPolPropToken] nchar(40) NOT NULL , [SecPolPropValue] nvarchar(2048) NOT NULL , PRIMARY KEY([RepId], [SecPolId], [SecPolPropId], [SecPolPropToken]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -297,13 +297,13 @@ namespace Jalnora.Security.API
 		/// </summary>
 		public void CreateRepositoryConnAdd()
 		{
-			String existStructure = "";
+			String stmt = "";
 			try
 			{
 				// The connection name is nchar(120), matching RepConName in RepositoryConnection,
 				// so values line up between the two tables.
-				existStructure =  " CREATE TABLE gam.[RepositoryConnAdd] ([RepId] int NOT NULL , [RepConName] nchar(120) NOT NULL , [RepConSrvCon] nchar(60) NOT NULL , PRIMARY KEY([RepId], [RepConName], [RepConSrvCon]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[RepositoryConnAdd] ([RepId] int NOT NULL , [RepConName] nchar(120) NOT NULL , [RepConSrvCon] nchar(60) NOT NULL , PRIMARY KEY([RepId], [RepConName], [RepConSrvCon]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -312,8 +312,8 @@ namespace Jalnora.Security.API
 			{
 				try
 				{
-					existStructure =  " DROP TABLE gam.[RepositoryConnAdd] ";
-					RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+					stmt =  " DROP TABLE gam.[RepositoryConnAdd] ";
+					RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -322,8 +322,8 @@ namespace Jalnora.Security.API
 				{
 					try
 					{
-						existStructure =  " DROP VIEW gam.[RepositoryConnAdd] ";
-						RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+						stmt =  " DROP VIEW gam.[RepositoryConnAdd] ";
+						RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -332,8 +332,8 @@ namespace Jalnora.Security.API
 					{
 						try
 						{
-							existStructure =  " DROP FUNCTION gam.[RepositoryConnAdd] ";
-							RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+							stmt =  " DROP FUNCTION gam.[RepositoryConnAdd] ";
+							RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -344,8 +344,8 @@ namespace Jalnora.Security.API
 					}
 				}
 				// This must stay identical to the first CREATE in this method.
-				existStructure =  " CREATE TABLE gam.[RepositoryConnAdd] ([RepId] int NOT NULL , [RepConName] nchar(120) NOT NULL , [RepConSrvCon] nchar(60) NOT NULL , PRIMARY KEY([RepId], [RepConName], [RepConSrvCon]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[RepositoryConnAdd] ([RepId] int NOT NULL , [RepConName] nchar(120) NOT NULL , [RepConSrvCon] nchar(60) NOT NULL , PRIMARY KEY([RepId], [RepConName], [RepConSrvCon]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -357,13 +357,13 @@ namespace Jalnora.Security.API
 		/// </summary>
 		public void CreateRepositoryConnection()
 		{
-			String existStructure = "";
+			String stmt = "";
 			try
 			{
 				// RepConCreDate, RepConCreUser, RepConUpdDate and RepConUpdUser are NOT NULL here,
 				// unlike the audit columns in the other tables. Every insert must fill all four.
-				existStructure =  " CREATE TABLE gam.[RepositoryConnection] ([RepId] int NOT NULL , [RepConName] nchar(120) NOT NULL , [RepConUser] nchar(100) NOT NULL , [RepConPwd] nchar(254) NOT NULL , [RepConLng] nchar(3) NOT NULL , [RepConType] nchar(30) NOT NULL , [RepConKey] nchar(32) NOT NULL , [RepConChaExpire] int NOT NULL , [RepConSrvSpecify] BIT NOT NULL , [RepConChaSrv] nchar(60) NULL , [RepConChaDate] datetime NULL , [RepConCha] nchar(254) NULL , [RepConCreDate] datetime NOT NULL , [RepConCreUser] nvarchar(250) NOT NULL , [RepConUpdDate] datetime NOT NULL , [RepConUpdUser] nvarchar(250) NOT NULL , PRIMARY KEY([RepId], [RepConName]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[RepositoryConnection] ([RepId] int NOT NULL , [RepConName] nchar(120) NOT NULL , [RepConUser] nchar(100) NOT NULL , [RepConPwd] nchar(254) NOT NULL , [RepConLng] nchar(3) NOT NULL , [RepConType] nchar(30) NOT NULL , [RepConKey] nchar(32) NOT NULL , [RepConChaExpire] int NOT NULL , [RepConSrvSpecify] BIT NOT NULL , [RepConChaSrv] nchar(60) NULL , [RepConChaDate] datetime NULL , [RepConCha] nchar(254) NULL , [RepConCreDate] datetime NOT NULL , [RepConCreUser] nvarchar(250) NOT NULL , [RepConUpdDate] datetime NOT NULL , [RepConUpdUser] nvarchar(250) NOT NULL , PRIMARY KEY([RepId], [RepConName]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -372,8 +372,8 @@ namespace Jalnora.Security.API
 			{
 				try
 				{
-					existStructure =  " DROP TABLE gam.[RepositoryConnection] ";
-					RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+					stmt =  " DROP TABLE gam.[RepositoryConnection] ";
+					RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -382,8 +382,8 @@ namespace Jalnora.Security.API
 				{
 					try
 					{
-						existStructure =  " DROP VIEW gam.[RepositoryConnection] ";
-						RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+						stmt =  " DROP VIEW gam.[RepositoryConnection] ";
+						RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -392,8 +392,8 @@ namespace Jalnora.Security.API
 					{
 						try
 						{
-							existStructure =  " DROP FUNCTION gam.[RepositoryConnection] ";
-							RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+							stmt =  " DROP FUNCTION gam.[RepositoryConnection] ";
+							RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -404,8 +404,8 @@ namespace Jalnora.Security.API
 					}
 				}
 				// This must stay identical to the first CREATE in this method.
-				existStructure =  " CREATE TABLE gam.[RepositoryConnection] ([RepId] int NOT NULL , [RepConName] nchar(120) NOT NULL , [RepConUser] nchar(100) NOT NULL , [RepConPwd] nchar(254) NOT NULL , [RepConLng] nchar(3) NOT NULL , [RepConType] nchar(30) NOT NULL , [RepConKey] nchar(32) NOT NULL , [RepConChaExpire] int NOT NULL , [RepConSrvSpecify] BIT NOT NULL , [RepConChaSrv] nchar(60) NULL , [RepConChaDate] datetime NULL , [RepConCha] nchar(254) NULL , [RepConCreDate] datetime NOT NULL , [RepConCreUser] nvarchar(250) NOT NULL , [RepConUpdDate] datetime NOT NULL , [RepConUpdUser] nvarchar(250) NOT NULL , PRIMARY KEY([RepId], [RepConName]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[RepositoryConnection] ([RepId] int NOT NULL , [RepConName] nchar(120) NOT NULL , [RepConUser] nchar(100) NOT NULL , [RepConPwd] nchar(254) NOT NULL , [RepConLng] nchar(3) NOT NULL , [RepConType] nchar(30) NOT NULL , [RepConKey] nchar(32) NOT NULL , [RepConChaExpire] int NOT NULL , [RepConSrvSpecify] BIT NOT NULL , [RepConChaSrv] nchar(60) NULL , [RepConChaDate] datetime NULL , [RepConCha] nchar(254) NULL , [RepConCreDate] datetime NOT NULL , [RepConCreUser] nvarchar(250) NOT NULL , [RepConUpdDate] datetime NOT NULL , [RepConUpdUser] nvarchar(250) NOT NULL , PRIMARY KEY([RepId], [RepConName]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -415,8 +415,8 @@ namespace Jalnora.Security.API
 				// This unique index lets a repository have no more than one connection per
 				// RepConUser. If the index is built over existing rows where a user appears twice
 				// in one repository, the build fails.
-				existStructure =  " CREATE UNIQUE NONCLUSTERED INDEX [UREPOSITORYCONNUSER] ON gam.[RepositoryConnection] ([RepId] ,[RepConUser] ) ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE UNIQUE NONCLUSTERED INDEX [UREPOSITORYCONNUSER] ON gam.[RepositoryConnection] ([RepId] ,[RepConUser] ) ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -425,13 +425,13 @@ namespace Jalnora.Security.API
 			{
 				// This drop runs only after the unique CREATE has thrown, and it has no catch. Its
 				// own failure, or a second failure to create, reaches the caller.
-				existStructure =  " DROP INDEX [UREPOSITORYCONNUSER] ON gam.[RepositoryConnection] ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " DROP INDEX [UREPOSITORYCONNUSER] ON gam.[RepositoryConnection] ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
-				existStructure =  " CREATE UNIQUE NONCLUSTERED INDEX [UREPOSITORYCONNUSER] ON gam.[RepositoryConnection] ([RepId] ,[RepConUser] ) ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE UNIQUE NONCLUSTERED INDEX [UREPOSITORYCONNUSER] ON gam.[RepositoryConnection] ([RepId] ,[RepConUser] ) ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -444,15 +444,15 @@ namespace Jalnora.Security.API
 		/// </summary>
 		public void CreateUserAppPrmProp()
 		{
-			String existStructure = "";
+			String stmt = "";
 			try
 			{
 				// The key has seven columns. Its width in bytes is 4 for the int, 80 for each
 				// nchar(40), 9 for decimal(12), 508 for the nchar(254) token and 120 for the
 				// nchar(60) id. Those add up to 4 + 80 + 9 + 80 + 508 + 120 + 80 = 881 bytes per
 				// key entry. The value column is nullable, so a row can exist with no value.
-				existStructure =  " CREATE TABLE gam.[UserAppPrmProp] ([RepId] int NOT NULL , [UserGUID] nchar(40) NOT NULL , [AppId] decimal( 12) NOT NULL , [AppPrmGUID] nchar(40) NOT NULL , [UserAppPrmToken] nchar(254) NOT NULL , [UserAppPrmPropId] nchar(60) NOT NULL , [UserAppPrmPropToken] nchar(40) NOT NULL , [UserAppPrmPropValue] nvarchar(2048) NULL , [UserAppPrmPropCreDate] datetime NULL , [UserAppPrmPropCreUser] nvarchar(250) NULL , [UserAppPrmPropUpdDate] datetime NULL , [UserAppPrmPropUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [UserGUID], [AppId], [AppPrmGUID], [UserAppPrmToken], [UserAppPrmPropId], [UserAppPrmPropToken]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[UserAppPrmProp] ([RepId] int NOT NULL , [UserGUID] nchar(40) NOT NULL , [AppId] decimal( 12) NOT NULL , [AppPrmGUID] nchar(40) NOT NULL , [UserAppPrmToken] nchar(254) NOT NULL , [UserAppPrmPropId] nchar(60) NOT NULL , [UserAppPrmPropToken] nchar(40) NOT NULL , [UserAppPrmPropValue] nvarchar(2048) NULL , [UserAppPrmPropCreDate] datetime NULL , [UserAppPrmPropCreUser] nvarchar(250) NULL , [UserAppPrmPropUpdDate] datetime NULL , [UserAppPrmPropUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [UserGUID], [AppId], [AppPrmGUID], [UserAppPrmToken], [UserAppPrmPropId], [UserAppPrmPropToken]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
@@ -461,8 +461,8 @@ namespace Jalnora.Security.API
 			{
 				try
 				{
-					existStructure =  " DROP TABLE gam.[UserAppPrmProp] ";
-					RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+					stmt =  " DROP TABLE gam.[UserAppPrmProp] ";
+					RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 					RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 					RGZ.ExecuteStmt();
 					RGZ.Drop();
@@ -471,8 +471,8 @@ namespace Jalnora.Security.API
 				{
 					try
 					{
-						existStructure =  " DROP VIEW gam.[UserAppPrmProp] ";
-						RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+						stmt =  " DROP VIEW gam.[UserAppPrmProp] ";
+						RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 						RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 						RGZ.ExecuteStmt();
 						RGZ.Drop();
@@ -481,8 +481,8 @@ namespace Jalnora.Security.API
 					{
 						try
 						{
-							existStructure =  " DROP FUNCTION gam.[UserAppPrmProp] ";
-							RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+							stmt =  " DROP FUNCTION gam.[UserAppPrmProp] ";
+							RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 							RGZ.ErrorMask = GxErrorMask.GX_MASKOBJEXIST | GxErrorMask.GX_MASKLOOPLOCK;
 							RGZ.ExecuteStmt();
 							RGZ.Drop();
@@ -493,8 +493,8 @@ namespace Jalnora.Security.API
 					}
 				}
 				// This must stay identical to the first CREATE in this method.
-				existStructure =  " CREATE TABLE gam.[UserAppPrmProp] ([RepId] int NOT NULL , [UserGUID] nchar(40) NOT NULL , [AppId] decimal( 12) NOT NULL , [AppPrmGUID] nchar(40) NOT NULL , [UserAppPrmToken] nchar(254) NOT NULL , [UserAppPrmPropId] nchar(60) NOT NULL , [UserAppPrmPropToken] nchar(40) NOT NULL , [UserAppPrmPropValue] nvarchar(2048) NULL , [UserAppPrmPropCreDate] datetime NULL , [UserAppPrmPropCreUser] nvarchar(250) NULL , [UserAppPrmPropUpdDate] datetime NULL , [UserAppPrmPropUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [UserGUID], [AppId], [AppPrmGUID], [UserAppPrmToken], [UserAppPrmPropId], [UserAppPrmPropToken]))  ";
-				RGZ = new GxCommand(dsDefault.Db, existStructure, dsDefault,0, true, false, null);
+				stmt =  " CREATE TABLE gam.[UserAppPrmProp] ([RepId] int NOT NULL , [UserGUID] nchar(40) NOT NULL , [AppId] decimal( 12) NOT NULL , [AppPrmGUID] nchar(40) NOT NULL , [UserAppPrmToken] nchar(254) NOT NULL , [UserAppPrmPropId] nchar(60) NOT NULL , [UserAppPrmPropToken] nchar(40) NOT NULL , [UserAppPrmPropValue] nvarchar(2048) NULL , [UserAppPrmPropCreDate] datetime NULL , [UserAppPrmPropCreUser] nvarchar(250) NULL , [UserAppPrmPropUpdDate] datetime NULL , [UserAppPrmPropUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [UserGUID], [AppId], [AppPrmGUID], [UserAppPrmToken], [UserAppPrmPropId], [UserAppPrmPropToken]))  ";
+				RGZ = new GxCommand(dsDefault.Db, stmt, dsDefault,0, true, false, null);
 				RGZ.ErrorMask = GxErrorMask.GX_MASKNOTFOUND | GxErrorMask.GX_MASKLOOPLOCK;
 				RGZ.ExecuteStmt();
 				RGZ.Drop();
