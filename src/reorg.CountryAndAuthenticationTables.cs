@@ -12,7 +12,6 @@ namespace Jalnora.Security.API {
       /// </summary>
       public void CreateRepositoryCountry( )
       {
-         /* AddStatement */
          String sStmt;
          try
          {
@@ -30,7 +29,6 @@ namespace Jalnora.Security.API {
          }
          catch
          {
-            /* DropTable*/
             try
             {
                // Drops are tried in order: table, then view, then function. Each one runs only if
@@ -45,7 +43,6 @@ namespace Jalnora.Security.API {
             }
             catch
             {
-               /* DropView*/
                try
                {
                   sStmt = " DROP VIEW gam.[RepositoryCountry] " ;
@@ -56,7 +53,6 @@ namespace Jalnora.Security.API {
                }
                catch
                {
-                  /* DropFunction*/
                   try
                   {
                      sStmt = " DROP FUNCTION gam.[RepositoryCountry] " ;
@@ -72,7 +68,6 @@ namespace Jalnora.Security.API {
                   }
                }
             }
-            /* AddStatement */
             sStmt = " CREATE TABLE gam.[RepositoryCountry] ([RepId] int NOT NULL , [CountryId] nchar(9) NOT NULL , [RepCountryCreDate] datetime NULL , [RepCountryCreUser] nvarchar(250) NULL , [RepCountryUpdDate] datetime NULL , [RepCountryUpdUser] nvarchar(250) NULL , PRIMARY KEY([RepId], [CountryId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
@@ -113,7 +108,6 @@ namespace Jalnora.Security.API {
       /// </summary>
       public void CreateRepQuestionUserLng( )
       {
-         /* AddStatement */
          String sStmt;
          try
          {
@@ -128,7 +122,6 @@ namespace Jalnora.Security.API {
          }
          catch
          {
-            /* DropTable*/
             try
             {
                sStmt = " DROP TABLE gam.[RepQuestionUserLng] " ;
@@ -139,7 +132,6 @@ namespace Jalnora.Security.API {
             }
             catch
             {
-               /* DropView*/
                try
                {
                   sStmt = " DROP VIEW gam.[RepQuestionUserLng] " ;
@@ -150,7 +142,6 @@ namespace Jalnora.Security.API {
                }
                catch
                {
-                  /* DropFunction*/
                   try
                   {
                      sStmt = " DROP FUNCTION gam.[RepQuestionUserLng] " ;
@@ -164,7 +155,6 @@ namespace Jalnora.Security.API {
                   }
                }
             }
-            /* AddStatement */
             sStmt = " CREATE TABLE gam.[RepQuestionUserLng] ([RepId] int NOT NULL , [QstUserId] int NOT NULL , [QstUserLngId] nchar(3) NOT NULL , [QstUserNameLng] nchar(254) NULL , [QstUserDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [QstUserId], [QstUserLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
@@ -178,7 +168,6 @@ namespace Jalnora.Security.API {
       /// </summary>
       public void CreateRepQuestionUser( )
       {
-         /* AddStatement */
          String sStmt;
          try
          {
@@ -193,7 +182,6 @@ namespace Jalnora.Security.API {
          }
          catch
          {
-            /* DropTable*/
             try
             {
                sStmt = " DROP TABLE gam.[RepQuestionUser] " ;
@@ -204,7 +192,6 @@ namespace Jalnora.Security.API {
             }
             catch
             {
-               /* DropView*/
                try
                {
                   sStmt = " DROP VIEW gam.[RepQuestionUser] " ;
@@ -215,7 +202,6 @@ namespace Jalnora.Security.API {
                }
                catch
                {
-                  /* DropFunction*/
                   try
                   {
                      sStmt = " DROP FUNCTION gam.[RepQuestionUser] " ;
@@ -229,7 +215,6 @@ namespace Jalnora.Security.API {
                   }
                }
             }
-            /* AddStatement */
             sStmt = " CREATE TABLE gam.[RepQuestionUser] ([RepId] int NOT NULL , [QstUserId] int NOT NULL , [QstUserName] nchar(254) NULL , [QstUserDsc] nchar(254) NULL , [QstUserCreDate] datetime NOT NULL , [QstUserCreUser] nvarchar(250) NOT NULL , [QstUserUpdDate] datetime NOT NULL , [QstUserUpdUser] nvarchar(250) NOT NULL , [QstUserGUID] nchar(40) NOT NULL , PRIMARY KEY([RepId], [QstUserId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
@@ -269,7 +254,6 @@ namespace Jalnora.Security.API {
       /// </summary>
       public void CreateAuthenticationTypeProp( )
       {
-         /* AddStatement */
          String sStmt;
          try
          {
@@ -284,7 +268,6 @@ namespace Jalnora.Security.API {
          }
          catch
          {
-            /* DropTable*/
             try
             {
                sStmt = " DROP TABLE gam.[AuthenticationTypeProp] " ;
@@ -295,7 +278,6 @@ namespace Jalnora.Security.API {
             }
             catch
             {
-               /* DropView*/
                try
                {
                   sStmt = " DROP VIEW gam.[AuthenticationTypeProp] " ;
@@ -306,7 +288,6 @@ namespace Jalnora.Security.API {
                }
                catch
                {
-                  /* DropFunction*/
                   try
                   {
                      sStmt = " DROP FUNCTION gam.[AuthenticationTypeProp] " ;
@@ -320,7 +301,6 @@ namespace Jalnora.Security.API {
                   }
                }
             }
-            /* AddStatement */
             sStmt = " CREATE TABLE gam.[AuthenticationTypeProp] ([RepId] int NOT NULL , [AutTypeName] nchar(60) NOT NULL , [AutTypePropId] nchar(60) NOT NULL , [AutTypePropToken] nchar(40) NOT NULL , [AutTypePropValue] nvarchar(2048) NULL , PRIMARY KEY([RepId], [AutTypeName], [AutTypePropId], [AutTypePropToken]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
@@ -334,7 +314,6 @@ namespace Jalnora.Security.API {
       /// </summary>
       public void CreateAuthenticationTypeLng( )
       {
-         /* AddStatement */
          String sStmt;
          try
          {
@@ -349,7 +328,6 @@ namespace Jalnora.Security.API {
          }
          catch
          {
-            /* DropTable*/
             try
             {
                sStmt = " DROP TABLE gam.[AuthenticationTypeLng] " ;
@@ -360,7 +338,6 @@ namespace Jalnora.Security.API {
             }
             catch
             {
-               /* DropView*/
                try
                {
                   sStmt = " DROP VIEW gam.[AuthenticationTypeLng] " ;
@@ -371,7 +348,6 @@ namespace Jalnora.Security.API {
                }
                catch
                {
-                  /* DropFunction*/
                   try
                   {
                      sStmt = " DROP FUNCTION gam.[AuthenticationTypeLng] " ;
@@ -385,7 +361,6 @@ namespace Jalnora.Security.API {
                   }
                }
             }
-            /* AddStatement */
             sStmt = " CREATE TABLE gam.[AuthenticationTypeLng] ([RepId] int NOT NULL , [AutTypeName] nchar(60) NOT NULL , [AutTypeLngId] nchar(3) NOT NULL , [AutTypeNameLng] nchar(254) NULL , [AutTypeDscLng] nchar(254) NULL , PRIMARY KEY([RepId], [AutTypeName], [AutTypeLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
@@ -399,7 +374,6 @@ namespace Jalnora.Security.API {
       /// </summary>
       public void CreateCountryLng( )
       {
-         /* AddStatement */
          String sStmt;
          try
          {
@@ -413,7 +387,6 @@ namespace Jalnora.Security.API {
          }
          catch
          {
-            /* DropTable*/
             try
             {
                sStmt = " DROP TABLE gam.[CountryLng] " ;
@@ -424,7 +397,6 @@ namespace Jalnora.Security.API {
             }
             catch
             {
-               /* DropView*/
                try
                {
                   sStmt = " DROP VIEW gam.[CountryLng] " ;
@@ -435,7 +407,6 @@ namespace Jalnora.Security.API {
                }
                catch
                {
-                  /* DropFunction*/
                   try
                   {
                      sStmt = " DROP FUNCTION gam.[CountryLng] " ;
@@ -449,7 +420,6 @@ namespace Jalnora.Security.API {
                   }
                }
             }
-            /* AddStatement */
             sStmt = " CREATE TABLE gam.[CountryLng] ([CountryId] nchar(9) NOT NULL , [CountryLngId] nchar(3) NOT NULL , [CountryNameLng] nchar(120) NOT NULL , PRIMARY KEY([CountryId], [CountryLngId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
@@ -463,7 +433,6 @@ namespace Jalnora.Security.API {
       /// </summary>
       public void CreateCountry( )
       {
-         /* AddStatement */
          String sStmt;
          try
          {
@@ -478,7 +447,6 @@ namespace Jalnora.Security.API {
          }
          catch
          {
-            /* DropTable*/
             try
             {
                sStmt = " DROP TABLE gam.[Country] " ;
@@ -489,7 +457,6 @@ namespace Jalnora.Security.API {
             }
             catch
             {
-               /* DropView*/
                try
                {
                   sStmt = " DROP VIEW gam.[Country] " ;
@@ -500,7 +467,6 @@ namespace Jalnora.Security.API {
                }
                catch
                {
-                  /* DropFunction*/
                   try
                   {
                      sStmt = " DROP FUNCTION gam.[Country] " ;
@@ -514,7 +480,6 @@ namespace Jalnora.Security.API {
                   }
                }
             }
-            /* AddStatement */
             sStmt = " CREATE TABLE gam.[Country] ([CountryId] nchar(9) NOT NULL , [CountryName] nchar(120) NOT NULL , [Country_iso_3] nchar(3) NOT NULL , [CountryCreDate] datetime NULL , [CountryCreUser] nvarchar(250) NULL , [CountryUpdDate] datetime NULL , [CountryUpdUser] nvarchar(250) NULL , PRIMARY KEY([CountryId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
@@ -528,7 +493,6 @@ namespace Jalnora.Security.API {
       /// </summary>
       public void CreateUserMemRole( )
       {
-         /* AddStatement */
          String sStmt;
          try
          {
@@ -543,7 +507,6 @@ namespace Jalnora.Security.API {
          }
          catch
          {
-            /* DropTable*/
             try
             {
                sStmt = " DROP TABLE gam.[UserMemRole] " ;
@@ -554,7 +517,6 @@ namespace Jalnora.Security.API {
             }
             catch
             {
-               /* DropView*/
                try
                {
                   sStmt = " DROP VIEW gam.[UserMemRole] " ;
@@ -565,7 +527,6 @@ namespace Jalnora.Security.API {
                }
                catch
                {
-                  /* DropFunction*/
                   try
                   {
                      sStmt = " DROP FUNCTION gam.[UserMemRole] " ;
@@ -579,7 +540,6 @@ namespace Jalnora.Security.API {
                   }
                }
             }
-            /* AddStatement */
             sStmt = " CREATE TABLE gam.[UserMemRole] ([UserGUID] nchar(40) NOT NULL , [RepId] int NOT NULL , [UserMemRoleRoleId] decimal( 12) NOT NULL , [UserMemRoleCreDate] datetime NULL , [UserMemRoleCreUser] nvarchar(250) NULL , [UserMemRoleUpdDate] datetime NULL , [UserMemRoleUpdUser] nvarchar(250) NULL , PRIMARY KEY([UserGUID], [RepId], [UserMemRoleRoleId]))  " ;
             RGZ = new GxCommand(dsDefault.Db, sStmt, dsDefault, 0, true, false, null);
             RGZ.ErrorMask = GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK;
